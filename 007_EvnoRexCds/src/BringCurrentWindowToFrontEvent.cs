@@ -1,0 +1,7 @@
+namespace EvnoRex.Cds
+{
+    /// <summary>
+    /// used to raise the current window to focus (@see Behavior interface)
+    /// </summary>
+    public delegate void BringCurrentWindowToFrontEvent();
+}

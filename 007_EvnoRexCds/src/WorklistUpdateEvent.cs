@@ -1,0 +1,9 @@
+using System;
+
+namespace EvnoRex.Cds
+{
+	/// <summary>
+	/// Delegate to support notifications of events for Worklists.
+	/// </summary>
+	public delegate void WorklistUpdateEvent();
+}

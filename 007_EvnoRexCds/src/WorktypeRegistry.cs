@@ -1,0 +1,10 @@
+namespace EvnoRex.Cds
+{
+	public interface WorktypeRegistry
+	{
+		/// <summary>
+		/// Names of the worktypes a user can pick.
+		/// </summary>
+		string[] ListAvailableWorktypes();
+	}
+}
