@@ -8,7 +8,6 @@ using System.Text;
 using System.Threading;
 using EVNOREXCAPTURECTRLLib;
 using SyteLio;
-using EvnoRexCap;
 using EvnoRex.Cds;
 using EvnoRex.Cds.Localization;
 using EvnoRex.Cds.Util;
@@ -110,8 +109,17 @@ namespace MDW
         [System.Runtime.InteropServices.DllImport("user32.dll")]
         public static extern bool SetForegroundWindow(IntPtr hWnd);
 
-        [System.Runtime.InteropServices.DllImport("user32.dll", SetLastError = true)]
-        public static extern void SwitchToThisWindow(IntPtr hWnd, bool fAltTab);
+        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "SwitchToThisWindow", SetLastError = true)]
+        private static extern void switchToThisWindow(IntPtr hWnd, bool fAltTab);
+
+        /// <summary>
+        /// user32 exists only on Windows; elsewhere the window is not switched to.
+        /// </summary>
+        public static void SwitchToThisWindow(IntPtr hWnd, bool fAltTab)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                switchToThisWindow(hWnd, fAltTab);
+        }
 
         private static readonly object _speechMikeConnectSync = new object();
 
@@ -797,7 +805,7 @@ namespace MDW
 
             lock (_sync)
             {
-                if (_worklistItems != null && ActionsContain(_worklistItems[_worklistItemIndex].Actions, WorkItemAction.Sign))
+                if (_worklistItems != null && ActionsContain(_worklistItems[_worklistItemIndex].Actions, WorkItemAction.SignReport))
                 {
                     return (_recordingAvailable ? modded : true);
                 }
@@ -814,7 +822,7 @@ namespace MDW
 
             lock (_sync)
             {
-                if (ActionsContain(_worklistItems[_worklistItemIndex].Actions, WorkItemAction.SubmitBatch))
+                if (ActionsContain(_worklistItems[_worklistItemIndex].Actions, WorkItemAction.SendTo))
                 {
                     return (_recordingAvailable ? containsAudio : true);
                 }
@@ -843,12 +851,12 @@ namespace MDW
             lock (_sync)
             {
                 buttons.LiveBatchEnabled = _recordingAvailable
-                    && !CurrentWorklistItemContainsAction(WorkItemAction.Partial);
+                    && !CurrentWorklistItemContainsAction(WorkItemAction.ProhibitLiveAudioUpload);
                 buttons.NextEnabled = ((_worklistItemIndex < _worklistItems.Count - 1));
                 buttons.PrevEnabled = ((_worklistItemIndex > 0));
                 buttons.SaveEnabled = CurrentWorklistItemContainsAction(WorkItemAction.UpdateReport);
-                buttons.SuspendEnabled = CurrentWorklistItemContainsAction(WorkItemAction.Suspend);
-                buttons.DeleteEndabled = CurrentWorklistItemContainsAction(WorkItemAction.Delete);
+                buttons.SuspendEnabled = CurrentWorklistItemContainsAction(WorkItemAction.SuspendReport);
+                buttons.DeleteEndabled = CurrentWorklistItemContainsAction(WorkItemAction.DeleteReport);
                 buttons.ReleaseEnabled = _worklistItemsSigned.Count > 0;
                 buttons.IndexText = Convert.ToString(_worklistItemIndex + 1) + " / " + Convert.ToString(_worklistItems.Count);
                 buttons.VoiceEditEnabled = _interactiveAvailable;
@@ -1061,7 +1069,7 @@ namespace MDW
                     List<WorkItemAction> list = new List<WorkItemAction>();
                     for (int i = 0; i < _worklistItems[_worklistItemIndex].Actions.Length; i++)
                     {
-                        if (_worklistItems[_worklistItemIndex].Actions[i] != WorkItemAction.Record)
+                        if (_worklistItems[_worklistItemIndex].Actions[i] != WorkItemAction.DictateAudio)
                         {
                             list.Add(_worklistItems[_worklistItemIndex].Actions[i]);
                         }
@@ -1075,7 +1083,7 @@ namespace MDW
                 updateJob();
                 if (save)
                 {
-                    saveReport(SaveCause.User);                    
+                    saveReport(SaveCause.UserInitiated);                    
                 }
                 else
                 {
@@ -1128,7 +1136,7 @@ namespace MDW
                 lock (_sync)
                 {
                     List<WorkItemAction> list = new List<WorkItemAction>(_worklistItems[_worklistItemIndex].Actions);
-                    list.Add(WorkItemAction.Record);
+                    list.Add(WorkItemAction.DictateAudio);
                     _worklistItems[_worklistItemIndex].Actions = list.ToArray();
                 }
 
@@ -1162,7 +1170,7 @@ namespace MDW
                 lock (_sync)
                 {
                     List<WorkItemAction> list = new List<WorkItemAction>(_worklistItems[_worklistItemIndex].Actions);
-                    list.Add(WorkItemAction.Record);
+                    list.Add(WorkItemAction.DictateAudio);
                     _worklistItems[_worklistItemIndex].Actions = list.ToArray();
                 }
 
@@ -1223,7 +1231,7 @@ namespace MDW
 
                 // Any recorder state at or beyond Cued still holds a session for this job, which
                 // is cancelled before the report is saved.
-                if (_recorderController.RecorderState >= RecorderState.Cued)
+                if (_recorderController.RecorderState >= RecorderStates.DictationPreparing)
                 {
                     _recorderController.CancelDictation();
                 }
@@ -2132,7 +2140,7 @@ namespace MDW
             LOG.Info("Actions: " + sb.ToString());
             #endregion
 
-            bool partialE = CurrentWorklistItemContainsAction(WorkItemAction.Partial);
+            bool partialE = CurrentWorklistItemContainsAction(WorkItemAction.ProhibitLiveAudioUpload);
             _miniView.EnableLiveBatchBtn(!partialE);
 
             // A Partial job is forced into batch mode and the live/batch button is disabled.
@@ -2141,7 +2149,7 @@ namespace MDW
             // Record selects recording mode and starts the timer that refreshes the Sign button;
             // without it the job is opened for review and voice edit is switched on when
             // UpdateReport is allowed.
-            if (ActionsContain(worklistItem.Actions, WorkItemAction.Record))
+            if (ActionsContain(worklistItem.Actions, WorkItemAction.DictateAudio))
             {
                 lock (_sync)
                 {
@@ -2189,13 +2197,13 @@ namespace MDW
 
             // in review mode the existing audio is decrypted here, otherwise the
             // recorderController_DraftAvailable event handles it
-            if (!ActionsContain(worklistItem.Actions, WorkItemAction.Record) && worklistItem.Report.AudioURIs != null && worklistItem.Report.AudioURIs.Length > 0)
+            if (!ActionsContain(worklistItem.Actions, WorkItemAction.DictateAudio) && worklistItem.Report.AudioURIs != null && worklistItem.Report.AudioURIs.Length > 0)
             {
                 _recorderController.DecryptAudioThreadStart(worklistItem.Report.AudioURIs[0]);
             }
 
-            string[] recipients = EvnoRex.Cds.Workflow.Instance.Behavior.GetSendTo(worklistItem, audioEnabled ? JobMode.Live : JobMode.Batch);
-            bool omitButtons = EvnoRex.Cds.Workflow.Instance.Behavior.OmitSendToContextualMenu(worklistItem, audioEnabled ? JobMode.Live : JobMode.Batch);
+            string[] recipients = EvnoRex.Cds.Workflow.Instance.Behavior.GetSendTo(worklistItem, audioEnabled ? JobMode.Recording : JobMode.Review);
+            bool omitButtons = EvnoRex.Cds.Workflow.Instance.Behavior.OmitSendToContextualMenu(worklistItem, audioEnabled ? JobMode.Recording : JobMode.Review);
             _editorView.SetSendToList(recipients, omitButtons);
 
             setEditorUINavButtons(); 
@@ -2203,7 +2211,7 @@ namespace MDW
             _miniView.SetMessage(null, false);
             _editorView.SetMessage(null, false);
 
-            bool noaudio = ActionsContain(worklistItem.Actions, WorkItemAction.NoAudio);
+            bool noaudio = ActionsContain(worklistItem.Actions, WorkItemAction.ProhibitMiniDictateWindow);
             // Dictation opens in the mini view unless the template preference asks for the editor;
             // review, voice edit and NoAudio jobs always open in the editor.
             if (audioEnabled && !inter && !noaudio)
@@ -2884,7 +2892,7 @@ namespace MDW
 
                 // The recorder is cancelled only for recordable jobs outside voice edit; the
                 // Cancelling state makes recorder events ignored meanwhile.
-                if (CurrentWorklistItemContainsAction(WorkItemAction.Record) && !inter)
+                if (CurrentWorklistItemContainsAction(WorkItemAction.DictateAudio) && !inter)
                 {
                     stateSet(CoreStates.Cancelling | CoreStates.Unavailable);
                     _recorderController.CancelDictation();
@@ -2985,7 +2993,7 @@ namespace MDW
                     count = _worklistItemsSigned.Count;
                 }
 
-                if (CurrentWorklistItemContainsAction(WorkItemAction.Record) && !ia)
+                if (CurrentWorklistItemContainsAction(WorkItemAction.DictateAudio) && !ia)
                 {
                     _recorderController.CancelDictation();
                 }
@@ -4108,6 +4116,30 @@ namespace MDW
             stateRemove(CoreStates.Unavailable);
         }
 
+        /// <summary>
+        /// Subscribes the device button and connection events of the recorder's SpeechMike
+        /// controller once; without a controller there is no device input.
+        /// </summary>
+        private void speechMikeConnect()
+        {
+            lock (_speechMikeConnectSync)
+            {
+                ISpeechMikeHandler handler = _recorderController.SpeechMikeController;
+                if (handler == null)
+                {
+                    LOG.Warn("No SpeechMike controller to connect to");
+                    return;
+                }
+                if (keyPressedEventHandler == null)
+                {
+                    keyPressedEventHandler = new _IDeviceHandlerEvents_keyPressedEventHandler(speechMikeController_keyPressed);
+                    deviceConnectionChangeEventHandler = new _IDeviceHandlerEvents_deviceConnectionChangeEventHandler(speechMikeController_deviceConnectionChange);
+                    handler.keyPressed += keyPressedEventHandler;
+                    handler.deviceConnectionChange += deviceConnectionChangeEventHandler;
+                }
+            }
+        }
+
         private void speechMikeController_deviceConnectionChange(Boolean disconnected)
         {
             LOG.InfoFormat("Speechmike connection change: {0}", disconnected);
@@ -4251,7 +4283,7 @@ namespace MDW
                 workItem.Report.CdsJobId = id;
                 try
                 {
-                    _reporting.SaveReport(workItem, SaveCause.InternalSystemUpdate);
+                    _reporting.SaveReport(workItem, SaveCause.SystemInitiated);
                 }
                 catch(Exception e)
                 {
@@ -4440,7 +4472,7 @@ namespace MDW
 
                 string audioloc = manageAudioFile(id, "Suspended");
 
-                if (result == JobResults.SUCCESS && wasLive)
+                if (result == JobResults.SUCCEEDED && wasLive)
                 {
                     _recorderController.DecryptAudioThreadStart(audioloc);
                     return;
@@ -4453,7 +4485,7 @@ namespace MDW
 
                 // A batch job whose capture succeeded (or whose live part failed, which batch does
                 // not need) is finished; the UI resets.
-                if (!wasLive && (result == JobResults.SUCCESS || result == JobResults.LIVEFAIL))
+                if (!wasLive && (result == JobResults.SUCCEEDED || result == JobResults.LIVEFAIL))
                 {
                     if (result == JobResults.LIVEFAIL)
                     {
@@ -4642,7 +4674,7 @@ namespace MDW
                 // RecorderState is compared with >=, so any state at or past Recorded counts;
                 // ContainsAudio is also required so an empty recording is not submitted.
                 hasIndex = _worklistItems != null && _worklistItems.Count > 0 && _worklistItems[_worklistItemIndex] != null
-                    && _recorderController.RecorderState >= RecorderState.Recorded && _recorderController.ContainsAudio;
+                    && _recorderController.RecorderState >= RecorderStates.DictationStarted && _recorderController.ContainsAudio;
                 liveMode = _liveMode;
             }
 
@@ -4698,7 +4730,7 @@ namespace MDW
                     
                     try
                     {
-                        _reporting.SaveReport(worklistItem, SaveCause.EndOfLine);
+                        _reporting.SaveReport(worklistItem, SaveCause.EOL);
                     }
                     catch (Exception e) 
                     {
@@ -4980,7 +5012,7 @@ namespace MDW
                 return;
             }
 
-            if (_recorderController.RecorderState >= RecorderState.Cued && stateContains(CoreStates.RecordingMode))
+            if (_recorderController.RecorderState >= RecorderStates.DictationPreparing && stateContains(CoreStates.RecordingMode))
             {
                 LOG.Info("Clearing out audio from capture to turn on voice edit");
                 _recorderController.CancelDictation();

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Sollavex.Audio;
-using Sollavex.Controllers;
 using EvnoRex.Cds;
 using System.Xml;
 using System.Configuration;
 using ZaldeTia;
-using EvnoRexCaptureCtrlLib;
-using EvnoRex.XMLUtilities;
 using System.Threading;
 using EvnoRex.Cds.Localization;
 using System.Timers;
@@ -565,7 +561,7 @@ namespace MDW
                 // three are hidden.
                 int moveLeft = 0, moveIt;
 
-                if (disabled.Contains(Features.BatchMode))
+                if (disabled.Contains(Features.Save))
                 {
                     moveLeft += 50;
                     btnSave.Visible = false;
@@ -573,14 +569,14 @@ namespace MDW
                     btnSuspend.Left -= moveLeft;
                     btnDelete.Left -= moveLeft;
                 }
-                if (disabled.Contains(Features.SuspendMode))
+                if (disabled.Contains(Features.Suspend))
                 {
                     moveLeft += 50;
                     btnSuspend.Visible = false;
                     btnSuspend.Enabled = false;
                     btnDelete.Left -= moveLeft;
                 }
-                if (disabled.Contains(Features.DeleteMode))
+                if (disabled.Contains(Features.Delete))
                 {
                     moveLeft += 50;
                     btnDelete.Visible = false;
@@ -607,7 +603,7 @@ namespace MDW
                 // moves by everything freed before it.
                 int moveLeft2 = 0;
                 pnlFormatting.Left -= moveLeft + moveIt;
-                if (disabled.Contains(Features.Formatting))
+                if (disabled.Contains(Features.BoldItalicUnderline))
                 {
                     // 80 is the column freed by hiding Bold, Italic and Underline. Section takes
                     // over that column.
@@ -655,7 +651,7 @@ namespace MDW
                 pnlRecorder.Left -= moveLeft + moveIt + moveLeft2;
                 pnlWindow.Left -= moveLeft + moveIt + moveLeft2;
 
-                if (disabled.Contains(Features.PriorNotes))
+                if (disabled.Contains(Features.Notes))
                 {
                     // A splitter distance of 0 collapses the notes side. The notes boxes are also
                     // disabled so they cannot take input while hidden.

@@ -42,21 +42,21 @@ namespace MDW
             // A button whose feature is listed in DisabledFeatures is never touched here. It keeps
             // whatever Enabled state it already had, so unlocking cannot switch a disabled feature
             // back on.
-            if (!CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.SubSection)) {
+            if (!CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.SubSections)) {
                 btnSubSection.Enabled = !locked;
             }
-            if (!CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.List)) {
+            if (!CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.Lists)) {
                 btnList.Enabled = !locked;
             }
 
-            if (!CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.CutPaste))
+            if (!CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.Clipboard))
             {
                 btnCut.Enabled = !locked;
                 btnPaste.Enabled = !locked;
                 btnCopy.Enabled = !locked;
             }
 
-            if (!CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.TextAttributes))
+            if (!CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.BoldItalicUnderline))
             {
                 btnItalic.Enabled = !locked;
                 btnBold.Enabled = !locked;
@@ -398,7 +398,7 @@ namespace MDW
             lock (_sync)
             {
                 // Edit permission comes only from the item's Edit action.
-                _canModify = CentralController.ActionsContain(worklistItem.Actions, WorkItemAction.Edit);
+                _canModify = CentralController.ActionsContain(worklistItem.Actions, WorkItemAction.UpdateReport);
                 canModify = _canModify;
             }
 
@@ -415,7 +415,7 @@ namespace MDW
 
             // This runs after lockDown and overrides the attending button's state from lockDown.
             // Users of type Author can never choose the attending, even when editing is allowed.
-            if (CdsLib.Workflow.Instance.CdsEndPoint.Author.Type == CdsLib.UserType.Author)
+            if (CdsLib.Workflow.Instance.CdsEndPoint.Author.Type == CdsLib.UserType.Attending)
             {
                 btnAttending.Enabled = false;
             }
@@ -428,8 +428,8 @@ namespace MDW
             SetAttending(worklistItem.Report.Responsible);
 
             // The minimal view needs live mode to be on and the item must not be resumable.
-            btnMinimal.Enabled = liveEnabled && (!CentralController.ActionsContain(worklistItem.Actions, WorkItemAction.Resume));
-            txtNotesAdd.Enabled = CentralController.ActionsContain(worklistItem.Actions, WorkItemAction.AddComment);
+            btnMinimal.Enabled = liveEnabled && (!CentralController.ActionsContain(worklistItem.Actions, WorkItemAction.ProhibitMiniDictateWindow));
+            txtNotesAdd.Enabled = CentralController.ActionsContain(worklistItem.Actions, WorkItemAction.NoteEntry);
 
             CentralController.LOG.Debug("editorView (update dictation ui)");
             UpdateDictationUI(worklistItem);
@@ -529,10 +529,10 @@ namespace MDW
 
                     if (worklistItem.Report.Patient.Sex.HasValue)
                     {
-                        if (worklistItem.Report.Patient.Sex.Value == CdsLib.Sex.Male)
+                        if (worklistItem.Report.Patient.Sex.Value == CdsLib.Sex.MALE)
                         {
                             lblSex.TextLabel = "M";
-                        } else if (worklistItem.Report.Patient.Sex.Value == CdsLib.Sex.Female)
+                        } else if (worklistItem.Report.Patient.Sex.Value == CdsLib.Sex.FEMALE)
                         {
                             lblSex.TextLabel = "F";
                         } else

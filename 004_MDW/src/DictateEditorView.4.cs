@@ -5,11 +5,9 @@ using System.Windows.Forms;
 using System.Xml;
 using EvnoRex;
 using EvnoRex.Cds;
-using EvnoRex.SCA;
 using MDW.Properties;
 using System.Timers;
 using AxEvnoRexEditCtrl2Lib;
-using EvnoRex.Cds.Util.Document;
 
 namespace MDW
 {
@@ -61,19 +59,19 @@ namespace MDW
 
                 // Ctrl+B: Toggle bold on current selection
                 case Keys.Control | Keys.B:
-                    if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.TextCharacteristics))
+                    if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.BoldItalicUnderline))
                         _editCtrl.ToggleBold();
                     return true;
 
                 // Ctrl+I: Toggle italic on current selection
                 case Keys.Control | Keys.I:
-                    if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.TextCharacteristics))
+                    if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.BoldItalicUnderline))
                         _editCtrl.ToggleItalic();
                     return true;
 
                 // Ctrl+U: Toggle underline on current selection
                 case Keys.Control | Keys.U:
-                    if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.TextCharacteristics))
+                    if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.BoldItalicUnderline))
                         _editCtrl.ToggleUnderline();
                     return true;
 
@@ -84,7 +82,7 @@ namespace MDW
 
                 // Ctrl+Shift+N: Toggle current paragraph or field as CDA subsection
                 case Keys.Control | Keys.Shift | Keys.N:
-                    if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.Sections))
+                    if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.SubSections))
                         _editCtrl.ToggleCdaSubSection();
                     return true;
 

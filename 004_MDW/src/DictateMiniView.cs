@@ -216,7 +216,7 @@ namespace MDW
 			btnSubmit.Enabled = enabled;
 			// Suspend follows Submit's enabled state only while the Suspend feature is not
 			// disabled. This keeps a hidden Suspend button disabled.
-			if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(EvnoRex.Cds.Features.SuspendButton))
+			if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(EvnoRex.Cds.Features.Suspend))
 			{
 				btnSuspend.Enabled = enabled;
 			}
@@ -356,7 +356,7 @@ namespace MDW
 			var text = "";
 			if (attending != null)
 			{
-				text = attending.LastName + ", " + attending.FirstName + attending.MiddleName;
+				text = attending.LastName + ", " + attending.FirstName + " " + attending.MiddleName;
 			}
 			toolTip1.SetToolTip(btnAttending, text);
 		}
@@ -409,7 +409,7 @@ namespace MDW
 			var disabledFeatures = Workflow.Instance.Visuals.DisabledFeatures;
 			if (disabledFeatures != null)
 			{
-				if (disabledFeatures.Contains(EvnoRex.Cds.Features.SuspendButton))
+				if (disabledFeatures.Contains(EvnoRex.Cds.Features.Suspend))
 				{
 					btnSuspend.Visible = false;
 					btnSuspend.Enabled = false;
@@ -536,7 +536,7 @@ namespace MDW
 			btnSubmit.Enabled = true;
 			// Same rule as in EnableSubmitAudioBtn: a disabled Suspend feature keeps its button
 			// off.
-			if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(EvnoRex.Cds.Features.SuspendButton))
+			if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(EvnoRex.Cds.Features.Suspend))
 			{
 				btnSuspend.Enabled = true;
 			}

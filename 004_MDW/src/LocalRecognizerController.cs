@@ -40,7 +40,31 @@ namespace MDW
 
         public LocalRecognizerController(String storageLocation)
         {
+            InitializeComponent();
             constructRecognizer(storageLocation);
+        }
+
+        /// <summary>
+        /// Builds the recognizer storing under storageLocation and the speech control that applies
+        /// its results to an editor, and subscribes to their events.
+        /// </summary>
+        private void constructRecognizer(String storageLocation)
+        {
+            _asyncRecognizer = new AsyncRecognizer(storageLocation);
+            _asyncRecognizer.ResultFinalized += asyncRecognizer_ResultFinalized;
+
+            _ameSpeechControl = new AmeSpeechControl();
+            _ameSpeechControl.commandExecuted += ameSpeechControl_commandExecuted;
+            _ameSpeechControl.commandFailed += ameSpeechControl_commandFailed;
+        }
+
+        /// <summary>
+        /// Connects the recognizer to the editor through the speech control, so recognized speech
+        /// edits that editor.
+        /// </summary>
+        public void ConnectSpeechControl(AxEvnoRexEditCtrl2Lib.AxCdsEditorCtrl editCtrl, String authorProfileId)
+        {
+            _ameSpeechControl.connect(_asyncRecognizer, editCtrl);
         }
 
         public void DisconnectSpeechControl()

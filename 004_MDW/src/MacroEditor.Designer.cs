@@ -76,7 +76,7 @@ namespace MDW {
                     MacroActions.ModifyDescription,
                     MacroActions.ModifyName,
                     MacroActions.ModifySpeechPhrase,
-                    MacroActions.ModifySharingStatus
+                    MacroActions.ModifyGlobal
                 };
             }
             else {
@@ -148,15 +148,15 @@ namespace MDW {
             // disable this features to the user upon occasions that it is specified
             var features = Workflow.Instance.Visuals.DisabledFeatures;
             if(features != null) {
-                if(features.Contains(Features.EditFontStyles)) {
+                if(features.Contains(Features.BoldItalicUnderline)) {
                     btnBold.Enabled = false;
                     btnItalic.Enabled = false;
                     btnUnderline.Enabled = false;
                 }
-                if(features.Contains(Features.ListFormatting)) {
+                if(features.Contains(Features.Lists)) {
                     btnList.Enabled = false;
                 }
-                if(features.Contains(Features.SubSectionFormatting)) {
+                if(features.Contains(Features.SubSections)) {
                     btnSubSection.Enabled = false;
                 }
             }
@@ -208,7 +208,7 @@ namespace MDW {
             txtDescription.Enabled = macroActionsContains(MacroActions.ModifyDescription);
 
             cbIsShared.Checked = _macro.IsShared;
-            cbIsShared.Enabled = macroActionsContains(MacroActions.ModifySharingStatus);
+            cbIsShared.Enabled = macroActionsContains(MacroActions.ModifyGlobal);
         }
 
         private bool macroActionsContains(MacroActions action) {
@@ -283,7 +283,7 @@ namespace MDW {
             }
             catch(Exception ex) {
                 CentralController.LOG.Error("Failed to get the cds fragment out of the macro editor", ex);
-                MessageBox.Show(this, "An Error Occurred", "Failed to extract the macro from the editor", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, "Failed to extract the macro from the editor", "An Error Occurred", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 DialogResult = DialogResult.Cancel;
             }
 

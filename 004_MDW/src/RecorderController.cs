@@ -210,6 +210,95 @@ namespace MDW
         private string _encryptionIV = null;
         private System.ComponentModel.IContainer components;
 
+        /// <summary>
+        /// Builds the capture objects, with the job storage manager rooted under tempDir, primes
+        /// JobManager with it and starts the position timer.
+        /// </summary>
+        public RecorderController(string tempDir)
+        {
+            components = new Container();
+
+            _captureFactory = new CaptureFactoryClass();
+            _captureProcessor = new CaptureProcessorClass();
+            _captureRecorder = new CaptureRecorder();
+            _jobStorageManager = new JobStorageManager(Path.Combine(tempDir, "jsm"));
+            captureLogger = new CaptureLogger();
+
+            EvnoRex.Cds.Util.JobManager.JobStorageManager = _jobStorageManager;
+
+            _captureRecorder.audioAlert += captureRecorder_audioAlert;
+
+            _recorderState = RecorderStates.UnPrepared;
+
+            _audioPositionTimer = new System.Timers.Timer(50);
+            _audioPositionTimer.Elapsed += audioPositionTimer_Tick;
+            components.Add(_audioPositionTimer);
+            _audioPositionTimer.Start();
+        }
+
+        /// <summary>
+        /// Creates the capture job for the work item: a local storage action always, and a live
+        /// upload action unless the item prohibits live upload. The state goes DictationPreparing,
+        /// then DictationStarted once the job is bound to the recorder.
+        /// </summary>
+        public void StartDictation(EvnoRex.Cds.WorkItem workItem, string content)
+        {
+            CentralController.LOG.Info("Start dictation -recording controller");
+            CaptureJob job = null;
+            EditStreamLiveUploadAction liveAction = null;
+            try
+            {
+                lock (_sync)
+                {
+                    _recorderState = RecorderStates.DictationPreparing;
+                    _liveProhibited = CentralController.ActionsContain(workItem.Actions, EvnoRex.Cds.WorkItemAction.ProhibitLiveAudioUpload);
+                    _lastCurrentPosition = 0;
+                    _lastMaxPosition = 0;
+                }
+                OnDictationRequested();
+
+                job = _captureProcessor.createJob(_captureRecorder, _jobStorageManager,
+                    EvnoRex.Cds.Util.WorkItemUtil.RetrieveId(workItem),
+                    EvnoRex.Cds.Workflow.Instance.CdsEndPoint.Author.AuthorProfileId);
+                lock (_sync)
+                {
+                    _captureJob = job;
+                }
+                if (workItem.Worktype != null)
+                {
+                    job.setWorktype(workItem.Worktype.Code);
+                }
+                job.setCda(content);
+                if (!_liveProhibited)
+                {
+                    liveAction = new EditStreamLiveUploadAction();
+                    liveAction.draftAvailable += liveUploadAction_draftAvailable;
+                    liveAction.jobReady += liveUploadAction_jobReady;
+                    lock (_sync)
+                    {
+                        _liveUploadAction = liveAction;
+                    }
+                    job.addAction(liveAction);
+                }
+                job.jobStateChanged += captureJob_jobStateChanged;
+
+                // The beep plays on the first recording; the position timer turns it off.
+                _captureRecorder.setRecordingIndicators(true, true);
+
+                lock (_sync)
+                {
+                    _recorderState = RecorderStates.DictationStarted;
+                }
+            }
+            catch (Exception exc)
+            {
+                CentralController.LOG.Error("failed in recorderController.StartDictation", exc);
+                OnJobInitializationFailed(exc);
+                return;
+            }
+            OnDictationStarted();
+        }
+
         public void ConstructSpeechMikeController()
         {
             CentralController.LOG.Debug("Constructing SpeechMikeController");
@@ -277,7 +366,7 @@ namespace MDW
             {
                 lock (_sync)
                 {
-                    _captureRecorder.startRecording((int)RecorderMode.DICTATING_TARGETED);
+                    _captureRecorder.startRecording((int)EVNOREXCAPTURECTRLLib.RecorderMode.DICTATING_TARGETED);
                     _currentlyRecording = true;
                 }                
             }
@@ -288,7 +377,7 @@ namespace MDW
                 {                    
                     CentralController.LOG.Warn("Could not open recording device. Going to try to change the default and try again", exc);
                     AutoConfigSound.AutoConfigSound.ModifyDefaults();
-                    _captureRecorder.startRecording((int)RecorderMode.DICTATING_TARGETED);
+                    _captureRecorder.startRecording((int)EVNOREXCAPTURECTRLLib.RecorderMode.DICTATING_TARGETED);
                 }
                 else
                 {

@@ -744,6 +744,12 @@ namespace ZaldeTia
                 _panelRecDarkBorder = System.Drawing.Rectangle.FromLTRB(shadow, topMargin + shadow, this.Width - 1, this.Height - 1);
                 _panelRecLightBorder = System.Drawing.Rectangle.FromLTRB(1 + _dropShadow, topMargin + 1 + shadow, this.Width, this.Height);
             }
+            else if (PanelDropShadowCorner == ShadowCorner.BottomLeft)
+            {
+                _panelRecContents = System.Drawing.Rectangle.FromLTRB(1 + shadow, topMargin + 1, this.Width - 1, this.Height - 1 - shadow);
+                _panelRecDarkBorder = System.Drawing.Rectangle.FromLTRB(shadow, topMargin, this.Width - 1, this.Height - 1 - shadow);
+                _panelRecLightBorder = System.Drawing.Rectangle.FromLTRB(1 + shadow, topMargin + 1, this.Width, this.Height - shadow);
+            }
             //--- group title raised tab rectangles ---
             if (GroupTitleDisplayType == GroupTitleType.RaisedTab)
             {

@@ -53,6 +53,11 @@ namespace EvnoRex.Cds {
         /// <summary>
         /// The ability to save work a current work item
         /// </summary>
-        Save
+        Save,
+
+        /// <summary>
+        /// The ability to upload files
+        /// </summary>
+        FILE_UPLOAD
     }
 } // namespace EvnoRex.Cds

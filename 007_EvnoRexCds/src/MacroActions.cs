@@ -33,6 +33,11 @@ namespace EvnoRex.Cds {
         /// <summary>
         /// used to modify the global. (will be added to each macro)
         /// </summary>
-        ModifyGlobal
+        ModifyGlobal,
+
+        /// <summary>
+        /// used to allow all actions on a macro
+        /// </summary>
+        All
     }
 } // namespace EvnoRex.Cds

@@ -96,5 +96,13 @@ namespace EvnoRex.Cds
 		/// ReceivedDraft marks a save that follows receiving a draft.
 		/// </summary>
 		ReceivedDraft,
+		/// <summary>
+		/// Release marks the save made as the job is left (sent, suspended, signed, submitted or closed).
+		/// </summary>
+		Release,
+		/// <summary>
+		/// Finalize marks a save that finalizes the report.
+		/// </summary>
+		Finalize,
 	}
 }

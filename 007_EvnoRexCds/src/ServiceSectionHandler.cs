@@ -53,7 +53,7 @@ namespace EvnoRex.Cds
             string name = section.LocalName;
 
             // The factory attribute has the form "Class.Name, Assembly.dll"; a relative assembly
-            // path is taken from the executable's directory.
+            // path is taken from the program's directory.
             XmlAttribute factoryAttr = section.Attributes["factory"];
             if (factoryAttr == null)
                 throw new ConfigurationErrorsException(string.Format("Factory for service {0} missing", name));
@@ -136,7 +136,7 @@ namespace EvnoRex.Cds
         }
 
         /// <summary>
-        /// The directory of the process's main executable, not the library's own location.
+        /// The program's own directory (the application domain's base directory), not the library's own location.
         /// </summary>
         public static string ExecDir
         {
@@ -146,7 +146,7 @@ namespace EvnoRex.Cds
 
                 lock (staticLock_)
                 {
-                    exedir = Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
+                    exedir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
                 }
 
                 return exedir;

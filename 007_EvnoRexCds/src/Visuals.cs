@@ -107,6 +107,10 @@ namespace EvnoRex.Cds
 		/// Blocks the mini dictate window from being used for the item.
 		/// </summary>
 		ProhibitMiniDictateWindow,
-		ProhibitLiveAudioUpload
+		ProhibitLiveAudioUpload,
+		/// <summary>
+		/// Shows the playback controls for the item's audio.
+		/// </summary>
+		Controls
 	}
 }

@@ -45,9 +45,9 @@ namespace SkeletonWorkflow.Gui
           _user = new Cds.User
           {
             AuthorProfileId = _details.Author,
-            OperatingMode = Cds.OperatingMode.Clinical,
+            OperatingMode = Cds.OperatingMode.HIM,
             Specialty = "Examplotology",
-            Type = Cds.UserType.Author,
+            Type = Cds.UserType.Attending,
             Name = name,
           };
         }

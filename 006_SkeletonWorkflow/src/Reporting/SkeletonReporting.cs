@@ -69,7 +69,7 @@ namespace SkeletonWorkflow.Reporting {
         /// </summary>
         void SetAudio(WorkItem item)
         {
-            item.Actions = new WorkItemAction[] { WorkItemAction.Controls, WorkItemAction.Transcribe };
+            item.Actions = new WorkItemAction[] { WorkItemAction.Controls, WorkItemAction.UpdateReport };
             item.Report.Content = File.ReadAllText(ConfigurationManager.AppSettings["TestCdaPath"]);
             string draftAudioPath = ConfigurationManager.AppSettings["EncryptedAudioPath"];
             item.Report.AudioURIs = new string[] { draftAudioPath };

@@ -106,7 +106,7 @@ namespace SkeletonWorkflow.Worklists {
 
         public List<CellConfig> GenerateRowData(WorkItem item) {
             List<CellConfig> rowDataList = new List<CellConfig>() {
-                 new CellConfig() { Text=item.OperatingMode == OperatingMode.Clinical ? item.VisitId : item.ExamId, Tag="WORKITEM"},
+                 new CellConfig() { Text=item.OperatingMode == OperatingMode.HIM ? item.VisitId : item.ExamId, Tag="WORKITEM"},
                   new CellConfig() { Text=item.Report.Patient.Name.FirstName + " " + item.Report.Patient.Name.LastName, Tag="PATIENT"},
                   new CellConfig() { Text=item.Report.Author.Title + " " + item.Report.Author.FirstName + " " + item.Report.Author.LastName, Tag="AUTHOR"}
             };

@@ -1,6 +1,7 @@
 namespace EvnoRex.Cds.Util
 {
     using Newtonsoft.Json;
+    using Newtonsoft.Json.Linq;
     using System.IO;
 
     /// <summary>
@@ -15,9 +16,9 @@ namespace EvnoRex.Cds.Util
         /// <param name="json">json string from recognizer</param>
         /// <returns>command string for application</returns>
         public static string getCommandString(string json){
-            JsonReader reader = new JsonReader(new StringReader(json));
+            JsonReader reader = new JsonTextReader(new StringReader(json));
             JsonSerializer serializer = new JsonSerializer();
-            JavaScriptObject o = (JavaScriptObject)serializer.Deserialize(reader);
+            JObject o = (JObject)serializer.Deserialize(reader);
             string command = (string)o["command"];
             
             return command;

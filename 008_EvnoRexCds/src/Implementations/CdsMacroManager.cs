@@ -165,9 +165,9 @@ namespace EvnoRex.Cds.Implementations
       {
          // Slot 1 is never assigned, so it holds the enum's default (zero) value.
          MacroUserAbilities[] abilities = new MacroUserAbilities[4];
-         abilities[0] = MacroUserAbilities.CREATE;
-         abilities[2] = MacroUserAbilities.READ;
-         abilities[3] = MacroUserAbilities.WRITE;
+         abilities[0] = MacroUserAbilities.CreateGlobalMacros;
+         abilities[2] = MacroUserAbilities.UsePrivateMacros;
+         abilities[3] = MacroUserAbilities.UseGlobalMacros;
          return abilities;
       }
       #endregion MacroManager

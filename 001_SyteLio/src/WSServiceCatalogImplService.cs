@@ -1,0 +1,34 @@
+#pragma warning disable 1591
+
+namespace SyteLio {
+    using System.Xml.Serialization;
+    using System.Web.Services;
+    using System.Diagnostics;
+    using System;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.3053")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SimpleCode))]
+    [System.Web.Services.WebServiceBindingAttribute(Name="ServiceCatalogSoapBinding", Namespace="urn:cds")]
+    public class WSServiceCatalogImplService : System.Web.Services.Protocols.SoapHttpClientProtocol {
+        
+        public WSServiceCatalogImplService(string url) {
+            this.Url = url;
+            this.PreAuthenticate = true;
+            this.EnableDecompression = true;
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="urn:cds", ResponseNamespace="urn:cds", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute("listServicesAtReturn")]
+        public ObjectId[] listServicesAt(string serviceName, ObjectId folderId) {
+            object[] results = this.Invoke("listServicesAt", new object[] {
+                        serviceName,
+                        folderId});
+            return ((ObjectId[])(results[0]));
+        }
+    }
+}
+
+#pragma warning restore 1591
