@@ -202,7 +202,7 @@ namespace MDW
             this.pnlRibbonMaster.PanelDropShadowCorner = ZaldeTia.ShadowCorner.BottomRight;
             this.pnlRibbonMaster.PanelDropShadowDepth = 3;
             this.pnlRibbonMaster.ShowGroupTitleOnly = false;
-            this.pnlRibbonMaster.Size = new System.Drawing.Size(1352, 96);
+            this.pnlRibbonMaster.Size = new System.Drawing.Size(1272, 96);
             this.pnlRibbonMaster.TabIndex = 0;
             // 
             // pnlActions
@@ -241,7 +241,7 @@ namespace MDW
             this.pnlActions.PanelDropShadowCorner = ZaldeTia.ShadowCorner.BottomRight;
             this.pnlActions.PanelDropShadowDepth = 3;
             this.pnlActions.ShowGroupTitleOnly = false;
-            this.pnlActions.Size = new System.Drawing.Size(312, 86);
+            this.pnlActions.Size = new System.Drawing.Size(284, 86);
             this.pnlActions.TabIndex = 0;
             // 
             // btnSign
@@ -264,7 +264,7 @@ namespace MDW
             this.btnSign.Location = new System.Drawing.Point(6, 18);
             this.btnSign.Name = "btnSign";
             this.btnSign.PaddingBetween = 2;
-            this.btnSign.Size = new System.Drawing.Size(48, 62);
+            this.btnSign.Size = new System.Drawing.Size(46, 62);
             this.btnSign.TabIndex = 0;
             this.btnSign.TextAlignment = System.Drawing.ContentAlignment.BottomCenter;
             this.btnSign.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -289,10 +289,10 @@ namespace MDW
             this.btnSendToMT.ForeColorShadow = System.Drawing.Color.White;
             this.btnSendToMT.Image = global::MDW.Properties.Resources.SendTo32;
             this.btnSendToMT.ImageOrientation = ZaldeTia.Orientation.Top;
-            this.btnSendToMT.Location = new System.Drawing.Point(56, 18);
+            this.btnSendToMT.Location = new System.Drawing.Point(52, 18);
             this.btnSendToMT.Name = "btnSendToMT";
             this.btnSendToMT.PaddingBetween = 2;
-            this.btnSendToMT.Size = new System.Drawing.Size(48, 62);
+            this.btnSendToMT.Size = new System.Drawing.Size(46, 62);
             this.btnSendToMT.TabIndex = 1;
             this.btnSendToMT.TextAlignment = System.Drawing.ContentAlignment.BottomCenter;
             this.btnSendToMT.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -317,10 +317,10 @@ namespace MDW
             this.btnSave.ForeColorShadow = System.Drawing.Color.White;
             this.btnSave.Image = global::MDW.Properties.Resources.Save32;
             this.btnSave.ImageOrientation = ZaldeTia.Orientation.Top;
-            this.btnSave.Location = new System.Drawing.Point(106, 18);
+            this.btnSave.Location = new System.Drawing.Point(98, 18);
             this.btnSave.Name = "btnSave";
             this.btnSave.PaddingBetween = 2;
-            this.btnSave.Size = new System.Drawing.Size(48, 62);
+            this.btnSave.Size = new System.Drawing.Size(46, 62);
             this.btnSave.TabIndex = 2;
             this.btnSave.TextAlignment = System.Drawing.ContentAlignment.BottomCenter;
             this.btnSave.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -345,10 +345,10 @@ namespace MDW
             this.btnSuspend.ForeColorShadow = System.Drawing.Color.White;
             this.btnSuspend.Image = global::MDW.Properties.Resources.Suspend32;
             this.btnSuspend.ImageOrientation = ZaldeTia.Orientation.Top;
-            this.btnSuspend.Location = new System.Drawing.Point(156, 18);
+            this.btnSuspend.Location = new System.Drawing.Point(144, 18);
             this.btnSuspend.Name = "btnSuspend";
             this.btnSuspend.PaddingBetween = 2;
-            this.btnSuspend.Size = new System.Drawing.Size(48, 62);
+            this.btnSuspend.Size = new System.Drawing.Size(46, 62);
             this.btnSuspend.TabIndex = 3;
             this.btnSuspend.TextAlignment = System.Drawing.ContentAlignment.BottomCenter;
             this.btnSuspend.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -373,10 +373,10 @@ namespace MDW
             this.btnDelete.ForeColorShadow = System.Drawing.Color.White;
             this.btnDelete.Image = global::MDW.Properties.Resources.Delete32;
             this.btnDelete.ImageOrientation = ZaldeTia.Orientation.Top;
-            this.btnDelete.Location = new System.Drawing.Point(206, 18);
+            this.btnDelete.Location = new System.Drawing.Point(190, 18);
             this.btnDelete.Name = "btnDelete";
             this.btnDelete.PaddingBetween = 2;
-            this.btnDelete.Size = new System.Drawing.Size(48, 62);
+            this.btnDelete.Size = new System.Drawing.Size(46, 62);
             this.btnDelete.TabIndex = 4;
             this.btnDelete.TextAlignment = System.Drawing.ContentAlignment.BottomCenter;
             this.btnDelete.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -401,10 +401,10 @@ namespace MDW
             this.btnRelease.ForeColorShadow = System.Drawing.Color.White;
             this.btnRelease.Image = global::MDW.Properties.Resources.Release32;
             this.btnRelease.ImageOrientation = ZaldeTia.Orientation.Top;
-            this.btnRelease.Location = new System.Drawing.Point(256, 18);
+            this.btnRelease.Location = new System.Drawing.Point(236, 18);
             this.btnRelease.Name = "btnRelease";
             this.btnRelease.PaddingBetween = 2;
-            this.btnRelease.Size = new System.Drawing.Size(48, 62);
+            this.btnRelease.Size = new System.Drawing.Size(46, 62);
             this.btnRelease.TabIndex = 5;
             this.btnRelease.TextAlignment = System.Drawing.ContentAlignment.BottomCenter;
             this.btnRelease.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -435,7 +435,7 @@ namespace MDW
             this.pnlNavigation.GroupTitlePanelDropShadowCorner = ZaldeTia.ShadowCorner.BottomRight;
             this.pnlNavigation.GroupTitleTextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.pnlNavigation.HighlightOnHover = false;
-            this.pnlNavigation.Location = new System.Drawing.Point(318, 4);
+            this.pnlNavigation.Location = new System.Drawing.Point(290, 4);
             this.pnlNavigation.Name = "pnlNavigation";
             this.pnlNavigation.PaddingClientArea = new System.Windows.Forms.Padding(6, 6, 6, 2);
             this.pnlNavigation.PanelBgColor1 = System.Drawing.Color.FromArgb(200, 217, 237);
@@ -445,7 +445,7 @@ namespace MDW
             this.pnlNavigation.PanelDropShadowCorner = ZaldeTia.ShadowCorner.BottomRight;
             this.pnlNavigation.PanelDropShadowDepth = 3;
             this.pnlNavigation.ShowGroupTitleOnly = false;
-            this.pnlNavigation.Size = new System.Drawing.Size(110, 86);
+            this.pnlNavigation.Size = new System.Drawing.Size(100, 86);
             this.pnlNavigation.TabIndex = 1;
             // 
             // btnPrevious
@@ -468,7 +468,7 @@ namespace MDW
             this.btnPrevious.Location = new System.Drawing.Point(6, 18);
             this.btnPrevious.Name = "btnPrevious";
             this.btnPrevious.PaddingBetween = 2;
-            this.btnPrevious.Size = new System.Drawing.Size(98, 22);
+            this.btnPrevious.Size = new System.Drawing.Size(88, 22);
             this.btnPrevious.TabIndex = 0;
             this.btnPrevious.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnPrevious.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -496,7 +496,7 @@ namespace MDW
             this.btnNext.Location = new System.Drawing.Point(6, 42);
             this.btnNext.Name = "btnNext";
             this.btnNext.PaddingBetween = 2;
-            this.btnNext.Size = new System.Drawing.Size(98, 22);
+            this.btnNext.Size = new System.Drawing.Size(88, 22);
             this.btnNext.TabIndex = 1;
             this.btnNext.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnNext.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -512,7 +512,7 @@ namespace MDW
             this.lblIndexCount.ForeColor = System.Drawing.Color.Black;
             this.lblIndexCount.Location = new System.Drawing.Point(6, 66);
             this.lblIndexCount.Name = "lblIndexCount";
-            this.lblIndexCount.Size = new System.Drawing.Size(98, 16);
+            this.lblIndexCount.Size = new System.Drawing.Size(88, 16);
             this.lblIndexCount.TabIndex = 2;
             this.lblIndexCount.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblIndexCount.TextLabel = "";
@@ -540,7 +540,7 @@ namespace MDW
             this.pnlClipboard.GroupTitlePanelDropShadowCorner = ZaldeTia.ShadowCorner.BottomRight;
             this.pnlClipboard.GroupTitleTextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.pnlClipboard.HighlightOnHover = false;
-            this.pnlClipboard.Location = new System.Drawing.Point(430, 4);
+            this.pnlClipboard.Location = new System.Drawing.Point(392, 4);
             this.pnlClipboard.Name = "pnlClipboard";
             this.pnlClipboard.PaddingClientArea = new System.Windows.Forms.Padding(6, 6, 6, 2);
             this.pnlClipboard.PanelBgColor1 = System.Drawing.Color.FromArgb(200, 217, 237);
@@ -550,7 +550,7 @@ namespace MDW
             this.pnlClipboard.PanelDropShadowCorner = ZaldeTia.ShadowCorner.BottomRight;
             this.pnlClipboard.PanelDropShadowDepth = 3;
             this.pnlClipboard.ShowGroupTitleOnly = false;
-            this.pnlClipboard.Size = new System.Drawing.Size(90, 86);
+            this.pnlClipboard.Size = new System.Drawing.Size(80, 86);
             this.pnlClipboard.TabIndex = 2;
             // 
             // btnCut
@@ -573,7 +573,7 @@ namespace MDW
             this.btnCut.Location = new System.Drawing.Point(6, 18);
             this.btnCut.Name = "btnCut";
             this.btnCut.PaddingBetween = 2;
-            this.btnCut.Size = new System.Drawing.Size(78, 20);
+            this.btnCut.Size = new System.Drawing.Size(68, 20);
             this.btnCut.TabIndex = 0;
             this.btnCut.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnCut.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -600,7 +600,7 @@ namespace MDW
             this.btnCopy.Location = new System.Drawing.Point(6, 40);
             this.btnCopy.Name = "btnCopy";
             this.btnCopy.PaddingBetween = 2;
-            this.btnCopy.Size = new System.Drawing.Size(78, 20);
+            this.btnCopy.Size = new System.Drawing.Size(68, 20);
             this.btnCopy.TabIndex = 1;
             this.btnCopy.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnCopy.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -627,7 +627,7 @@ namespace MDW
             this.btnPaste.Location = new System.Drawing.Point(6, 62);
             this.btnPaste.Name = "btnPaste";
             this.btnPaste.PaddingBetween = 2;
-            this.btnPaste.Size = new System.Drawing.Size(78, 20);
+            this.btnPaste.Size = new System.Drawing.Size(68, 20);
             this.btnPaste.TabIndex = 2;
             this.btnPaste.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnPaste.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -660,7 +660,7 @@ namespace MDW
             this.pnlFormatting.GroupTitlePanelDropShadowCorner = ZaldeTia.ShadowCorner.BottomRight;
             this.pnlFormatting.GroupTitleTextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.pnlFormatting.HighlightOnHover = false;
-            this.pnlFormatting.Location = new System.Drawing.Point(522, 4);
+            this.pnlFormatting.Location = new System.Drawing.Point(474, 4);
             this.pnlFormatting.Name = "pnlFormatting";
             this.pnlFormatting.PaddingClientArea = new System.Windows.Forms.Padding(6, 6, 6, 2);
             this.pnlFormatting.PanelBgColor1 = System.Drawing.Color.FromArgb(200, 217, 237);
@@ -858,7 +858,7 @@ namespace MDW
             this.pnlTools.GroupTitlePanelDropShadowCorner = ZaldeTia.ShadowCorner.BottomRight;
             this.pnlTools.GroupTitleTextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.pnlTools.HighlightOnHover = false;
-            this.pnlTools.Location = new System.Drawing.Point(798, 4);
+            this.pnlTools.Location = new System.Drawing.Point(750, 4);
             this.pnlTools.Name = "pnlTools";
             this.pnlTools.PaddingClientArea = new System.Windows.Forms.Padding(6, 6, 6, 2);
             this.pnlTools.PanelBgColor1 = System.Drawing.Color.FromArgb(200, 217, 237);
@@ -868,7 +868,7 @@ namespace MDW
             this.pnlTools.PanelDropShadowCorner = ZaldeTia.ShadowCorner.BottomRight;
             this.pnlTools.PanelDropShadowDepth = 3;
             this.pnlTools.ShowGroupTitleOnly = false;
-            this.pnlTools.Size = new System.Drawing.Size(162, 86);
+            this.pnlTools.Size = new System.Drawing.Size(146, 86);
             this.pnlTools.TabIndex = 4;
             // 
             // btnVoiceEdit
@@ -891,7 +891,7 @@ namespace MDW
             this.btnVoiceEdit.Location = new System.Drawing.Point(6, 18);
             this.btnVoiceEdit.Name = "btnVoiceEdit";
             this.btnVoiceEdit.PaddingBetween = 2;
-            this.btnVoiceEdit.Size = new System.Drawing.Size(48, 62);
+            this.btnVoiceEdit.Size = new System.Drawing.Size(44, 62);
             this.btnVoiceEdit.TabIndex = 0;
             this.btnVoiceEdit.TextAlignment = System.Drawing.ContentAlignment.BottomCenter;
             this.btnVoiceEdit.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -915,10 +915,10 @@ namespace MDW
             this.btnSpellCheck.ForeColorShadow = System.Drawing.Color.White;
             this.btnSpellCheck.Image = global::MDW.Properties.Resources.spellcheck32;
             this.btnSpellCheck.ImageOrientation = ZaldeTia.Orientation.Top;
-            this.btnSpellCheck.Location = new System.Drawing.Point(56, 18);
+            this.btnSpellCheck.Location = new System.Drawing.Point(52, 18);
             this.btnSpellCheck.Name = "btnSpellCheck";
             this.btnSpellCheck.PaddingBetween = 2;
-            this.btnSpellCheck.Size = new System.Drawing.Size(48, 62);
+            this.btnSpellCheck.Size = new System.Drawing.Size(44, 62);
             this.btnSpellCheck.TabIndex = 1;
             this.btnSpellCheck.TextAlignment = System.Drawing.ContentAlignment.BottomCenter;
             this.btnSpellCheck.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -942,10 +942,10 @@ namespace MDW
             this.btnOptions.ForeColorShadow = System.Drawing.Color.White;
             this.btnOptions.Image = global::MDW.Properties.Resources.Options32;
             this.btnOptions.ImageOrientation = ZaldeTia.Orientation.Top;
-            this.btnOptions.Location = new System.Drawing.Point(106, 18);
+            this.btnOptions.Location = new System.Drawing.Point(98, 18);
             this.btnOptions.Name = "btnOptions";
             this.btnOptions.PaddingBetween = 2;
-            this.btnOptions.Size = new System.Drawing.Size(48, 62);
+            this.btnOptions.Size = new System.Drawing.Size(44, 62);
             this.btnOptions.TabIndex = 2;
             this.btnOptions.TextAlignment = System.Drawing.ContentAlignment.BottomCenter;
             this.btnOptions.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -977,7 +977,7 @@ namespace MDW
             this.pnlRecorder.GroupTitlePanelDropShadowCorner = ZaldeTia.ShadowCorner.BottomRight;
             this.pnlRecorder.GroupTitleTextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.pnlRecorder.HighlightOnHover = false;
-            this.pnlRecorder.Location = new System.Drawing.Point(962, 4);
+            this.pnlRecorder.Location = new System.Drawing.Point(898, 4);
             this.pnlRecorder.Name = "pnlRecorder";
             this.pnlRecorder.PaddingClientArea = new System.Windows.Forms.Padding(6, 6, 6, 2);
             this.pnlRecorder.PanelBgColor1 = System.Drawing.Color.FromArgb(200, 217, 237);
@@ -987,7 +987,7 @@ namespace MDW
             this.pnlRecorder.PanelDropShadowCorner = ZaldeTia.ShadowCorner.BottomRight;
             this.pnlRecorder.PanelDropShadowDepth = 3;
             this.pnlRecorder.ShowGroupTitleOnly = false;
-            this.pnlRecorder.Size = new System.Drawing.Size(328, 86);
+            this.pnlRecorder.Size = new System.Drawing.Size(308, 86);
             this.pnlRecorder.TabIndex = 5;
             // 
             // recorderView1
@@ -1070,10 +1070,10 @@ namespace MDW
             this.btnSubmit.ForeColorShadow = System.Drawing.Color.White;
             this.btnSubmit.Image = global::MDW.Properties.Resources.SubmitAudio32;
             this.btnSubmit.ImageOrientation = ZaldeTia.Orientation.Top;
-            this.btnSubmit.Location = new System.Drawing.Point(206, 18);
+            this.btnSubmit.Location = new System.Drawing.Point(204, 18);
             this.btnSubmit.Name = "btnSubmit";
             this.btnSubmit.PaddingBetween = 2;
-            this.btnSubmit.Size = new System.Drawing.Size(56, 62);
+            this.btnSubmit.Size = new System.Drawing.Size(48, 62);
             this.btnSubmit.TabIndex = 3;
             this.btnSubmit.TextAlignment = System.Drawing.ContentAlignment.BottomCenter;
             this.btnSubmit.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -1097,10 +1097,10 @@ namespace MDW
             this.btnCancel.ForeColorShadow = System.Drawing.Color.White;
             this.btnCancel.Image = global::MDW.Properties.Resources.exit32;
             this.btnCancel.ImageOrientation = ZaldeTia.Orientation.Top;
-            this.btnCancel.Location = new System.Drawing.Point(266, 18);
+            this.btnCancel.Location = new System.Drawing.Point(254, 18);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.PaddingBetween = 2;
-            this.btnCancel.Size = new System.Drawing.Size(56, 62);
+            this.btnCancel.Size = new System.Drawing.Size(48, 62);
             this.btnCancel.TabIndex = 4;
             this.btnCancel.TextAlignment = System.Drawing.ContentAlignment.BottomCenter;
             this.btnCancel.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -1128,7 +1128,7 @@ namespace MDW
             this.pnlWindow.GroupTitlePanelDropShadowCorner = ZaldeTia.ShadowCorner.BottomRight;
             this.pnlWindow.GroupTitleTextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.pnlWindow.HighlightOnHover = false;
-            this.pnlWindow.Location = new System.Drawing.Point(1292, 4);
+            this.pnlWindow.Location = new System.Drawing.Point(1208, 4);
             this.pnlWindow.Name = "pnlWindow";
             this.pnlWindow.PaddingClientArea = new System.Windows.Forms.Padding(6, 6, 6, 2);
             this.pnlWindow.PanelBgColor1 = System.Drawing.Color.FromArgb(200, 217, 237);
@@ -1138,7 +1138,7 @@ namespace MDW
             this.pnlWindow.PanelDropShadowCorner = ZaldeTia.ShadowCorner.BottomRight;
             this.pnlWindow.PanelDropShadowDepth = 3;
             this.pnlWindow.ShowGroupTitleOnly = false;
-            this.pnlWindow.Size = new System.Drawing.Size(60, 86);
+            this.pnlWindow.Size = new System.Drawing.Size(56, 86);
             this.pnlWindow.TabIndex = 6;
             // 
             // btnMinimal
@@ -1161,7 +1161,7 @@ namespace MDW
             this.btnMinimal.Location = new System.Drawing.Point(6, 18);
             this.btnMinimal.Name = "btnMinimal";
             this.btnMinimal.PaddingBetween = 2;
-            this.btnMinimal.Size = new System.Drawing.Size(48, 62);
+            this.btnMinimal.Size = new System.Drawing.Size(44, 62);
             this.btnMinimal.TabIndex = 0;
             this.btnMinimal.TextAlignment = System.Drawing.ContentAlignment.BottomCenter;
             this.btnMinimal.TextDirection = System.Drawing.RotateFlipType.RotateNoneFlipNone;
@@ -1182,8 +1182,8 @@ namespace MDW
             // splitContainer1.Panel2
             // 
             this.splitContainer1.Panel2.Controls.Add(this.splitContainerNotesMisc);
-            this.splitContainer1.Size = new System.Drawing.Size(1352, 604);
-            this.splitContainer1.SplitterDistance = 1000;
+            this.splitContainer1.Size = new System.Drawing.Size(1272, 604);
+            this.splitContainer1.SplitterDistance = 920;
             this.splitContainer1.TabIndex = 1;
             // 
             // splitContainerInfoMisc
@@ -1202,7 +1202,7 @@ namespace MDW
             // splitContainerInfoMisc.Panel2
             // 
             this.splitContainerInfoMisc.Panel2.Controls.Add(this.panel1);
-            this.splitContainerInfoMisc.Size = new System.Drawing.Size(1000, 604);
+            this.splitContainerInfoMisc.Size = new System.Drawing.Size(920, 604);
             this.splitContainerInfoMisc.SplitterDistance = 84;
             this.splitContainerInfoMisc.TabIndex = 0;
             // 
@@ -1427,7 +1427,7 @@ namespace MDW
             this.lblAuthorlbl.ForeColor = System.Drawing.Color.Black;
             this.lblAuthorlbl.Location = new System.Drawing.Point(4, 4);
             this.lblAuthorlbl.Name = "lblAuthorlbl";
-            this.lblAuthorlbl.Size = new System.Drawing.Size(84, 18);
+            this.lblAuthorlbl.Size = new System.Drawing.Size(104, 18);
             this.lblAuthorlbl.TabIndex = 0;
             this.lblAuthorlbl.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
             this.lblAuthorlbl.TextLabel = "Author:";
@@ -1438,9 +1438,9 @@ namespace MDW
             this.lblAuthorName.Font = new System.Drawing.Font("Droid Sans", 9F);
             this.lblAuthorName.FontStyle = ZaldeTia.FontStyle.Normal;
             this.lblAuthorName.ForeColor = System.Drawing.Color.Black;
-            this.lblAuthorName.Location = new System.Drawing.Point(90, 4);
+            this.lblAuthorName.Location = new System.Drawing.Point(110, 4);
             this.lblAuthorName.Name = "lblAuthorName";
-            this.lblAuthorName.Size = new System.Drawing.Size(220, 18);
+            this.lblAuthorName.Size = new System.Drawing.Size(200, 18);
             this.lblAuthorName.TabIndex = 1;
             this.lblAuthorName.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblAuthorName.TextLabel = "";
@@ -1453,7 +1453,7 @@ namespace MDW
             this.lblResponsiblelbl.ForeColor = System.Drawing.Color.Black;
             this.lblResponsiblelbl.Location = new System.Drawing.Point(4, 24);
             this.lblResponsiblelbl.Name = "lblResponsiblelbl";
-            this.lblResponsiblelbl.Size = new System.Drawing.Size(84, 18);
+            this.lblResponsiblelbl.Size = new System.Drawing.Size(104, 18);
             this.lblResponsiblelbl.TabIndex = 2;
             this.lblResponsiblelbl.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
             this.lblResponsiblelbl.TextLabel = "Responsible:";
@@ -1464,9 +1464,9 @@ namespace MDW
             this.lblAttending.Font = new System.Drawing.Font("Droid Sans", 9F);
             this.lblAttending.FontStyle = ZaldeTia.FontStyle.Normal;
             this.lblAttending.ForeColor = System.Drawing.Color.Black;
-            this.lblAttending.Location = new System.Drawing.Point(90, 24);
+            this.lblAttending.Location = new System.Drawing.Point(110, 24);
             this.lblAttending.Name = "lblAttending";
-            this.lblAttending.Size = new System.Drawing.Size(196, 18);
+            this.lblAttending.Size = new System.Drawing.Size(176, 18);
             this.lblAttending.TabIndex = 3;
             this.lblAttending.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblAttending.TextLabel = "";
@@ -1532,7 +1532,7 @@ namespace MDW
             this.panelCtrl10.PanelDropShadowCorner = ZaldeTia.ShadowCorner.BottomRight;
             this.panelCtrl10.PanelDropShadowDepth = 3;
             this.panelCtrl10.ShowGroupTitleOnly = false;
-            this.panelCtrl10.Size = new System.Drawing.Size(260, 84);
+            this.panelCtrl10.Size = new System.Drawing.Size(180, 84);
             this.panelCtrl10.TabIndex = 2;
             // 
             // lblStatuslbl
@@ -1556,7 +1556,7 @@ namespace MDW
             this.lblStatus.ForeColor = System.Drawing.Color.DarkGreen;
             this.lblStatus.Location = new System.Drawing.Point(66, 4);
             this.lblStatus.Name = "lblStatus";
-            this.lblStatus.Size = new System.Drawing.Size(186, 18);
+            this.lblStatus.Size = new System.Drawing.Size(110, 18);
             this.lblStatus.TabIndex = 1;
             this.lblStatus.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblStatus.TextLabel = "";
@@ -1569,7 +1569,7 @@ namespace MDW
             this.lblError.ForeColor = System.Drawing.Color.DarkRed;
             this.lblError.Location = new System.Drawing.Point(4, 28);
             this.lblError.Name = "lblError";
-            this.lblError.Size = new System.Drawing.Size(248, 40);
+            this.lblError.Size = new System.Drawing.Size(172, 40);
             this.lblError.TabIndex = 2;
             this.lblError.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblError.TextLabel = "";
@@ -1580,7 +1580,7 @@ namespace MDW
             this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel1.Location = new System.Drawing.Point(0, 0);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(1000, 516);
+            this.panel1.Size = new System.Drawing.Size(920, 516);
             this.panel1.TabIndex = 0;
             // 
             // _editCtrl
@@ -1590,7 +1590,7 @@ namespace MDW
             this._editCtrl.Location = new System.Drawing.Point(0, 0);
             this._editCtrl.Name = "_editCtrl";
             this._editCtrl.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("_editCtrl.OcxState")));
-            this._editCtrl.Size = new System.Drawing.Size(1000, 516);
+            this._editCtrl.Size = new System.Drawing.Size(920, 516);
             this._editCtrl.TabIndex = 0;
             // 
             // splitContainerNotesMisc
@@ -1942,16 +1942,17 @@ namespace MDW
             // DictateEditorView
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.FromArgb(191, 219, 255);
-            this.ClientSize = new System.Drawing.Size(1352, 700);
+            this.ClientSize = new System.Drawing.Size(1272, 700);
             this.ControlBox = false;
             this.Controls.Add(this.splitContainer1);
             this.Controls.Add(this.pnlRibbonMaster);
             this.DoubleBuffered = true;
             this.MinimumSize = new System.Drawing.Size(800, 500);
             this.Name = "DictateEditorView";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Location = new System.Drawing.Point(0, 0);
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Editor";
             ((System.ComponentModel.ISupportInitialize)(this._editCtrl)).EndInit();
             this.pnlMacros.ResumeLayout(false);

@@ -1,5 +1,8 @@
 using System;
+using System.Configuration;
 using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace Tests
 {
@@ -21,6 +24,7 @@ namespace Tests
             {
                 if (_host != null)
                     return;
+                keepTestConfiguration();
                 string dir = Path.GetDirectoryName(typeof(TestServer).Assembly.Location);
                 string stateDir = Path.Combine(Path.GetTempPath(), "cds-test-" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(stateDir);
@@ -30,6 +34,23 @@ namespace Tests
                 host.Start();
                 _host = host;
             }
+        }
+
+        /// <summary>
+        /// Under Mono the first SOAP call runs System.Web's HttpRuntime, which puts its own
+        /// configuration system in place; inside the runner's AppDomain that one can't find
+        /// Tests.dll.config. Run it now and give the tests' configuration back.
+        /// </summary>
+        private static void keepTestConfiguration()
+        {
+            FieldInfo field = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+            if (field == null)
+                return;
+            object config = field.GetValue(null);
+            RuntimeHelpers.RunClassConstructor(typeof(System.Web.HttpRuntime).TypeHandle);
+            if (field.GetValue(null) != config)
+                typeof(ConfigurationManager).GetMethod("ChangeConfigurationSystem", BindingFlags.Static | BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { config });
         }
     }
 }

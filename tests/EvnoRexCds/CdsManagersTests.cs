@@ -67,7 +67,8 @@ namespace Tests
         [Fact]
         public void AnAuthorTheServerDoesNotKnowFailsTheTemplateList()
         {
-            Assert.Throws<SoapException>(() => Workflow.Instance.TemplateManager.ListTemplates(null, null, user("2.999.10.4040")));
+            SoapException fault = Assert.ThrowsAny<SoapException>(() => Workflow.Instance.TemplateManager.ListTemplates(null, null, user("2.999.10.4040")));
+            Assert.Contains("Unknown author", fault.Message);
         }
 
         [Fact]

@@ -12,9 +12,14 @@ namespace Tests
     /// JobManager's stored work items (3DES XmlSerializer workItem.xml) and its job deletion
     /// through the job store of the capture library stand-in.
     /// </summary>
-    public class JobManagerTests
+    public class JobManagerTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "jobmanager-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(_dir)) Directory.Delete(_dir, true);
+        }
 
         private static WorkItem workItem(string visitId)
         {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using EvnoRex.Cds;
 using MDW;
 using SkeletonWorkflow.Gui;
@@ -36,10 +37,12 @@ namespace Tests
             // The login dialog is modal; it is answered OK as soon as it is idle on screen.
             EventHandler okLogin = delegate
             {
+                Form login = null;
                 foreach (Form form in Application.OpenForms)
                 {
-                    if (form is LoginDialog && form.Visible) { form.DialogResult = DialogResult.OK; }
+                    if (form is LoginDialog && form.Visible) { login = form; }
                 }
+                if (login != null) { login.DialogResult = DialogResult.OK; }
             };
             Application.Idle += okLogin;
             Splash splash = new Splash();
@@ -58,18 +61,36 @@ namespace Tests
                     if (form is WorklistView) { worklistView = (WorklistView)form; }
                 }
                 ListBoxCtrl items = (ListBoxCtrl)worklistView.Controls.Find("lbItems", true)[0];
-                Stopwatch watch = Stopwatch.StartNew();
-                while ((items.Rows.Count == 0 || splash.Visible) && watch.Elapsed < TimeSpan.FromSeconds(30))
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(20);
-                }
 
-                Assert.True(worklistView.Visible);
-                Assert.False(splash.Visible);
+                // The message loop runs, as in Main, until the worklist shows its items and the
+                // splash has given way; what is on screen is noted before the loop ends.
+                bool worklistShown = false, splashShown = true;
+                int rows = 0;
+                string firstPatient = null;
+                ApplicationContext loop = new ApplicationContext();
+                Timer check = new Timer();
+                check.Interval = 50;
+                Stopwatch watch = Stopwatch.StartNew();
+                check.Tick += delegate
+                {
+                    worklistShown = worklistView.Visible;
+                    splashShown = splash.Visible;
+                    rows = items.Rows.Count;
+                    if ((rows > 0 && !splashShown) || watch.Elapsed > TimeSpan.FromSeconds(30))
+                    {
+                        if (rows > 0) { firstPatient = items.Rows[0][items.Columns.IndexOf("Patient")].Text; }
+                        check.Stop();
+                        loop.ExitThread();
+                    }
+                };
+                check.Start();
+                Application.Run(loop);
+
+                Assert.True(worklistShown);
+                Assert.False(splashShown);
                 Assert.Equal("2.999.10.1001", Workflow.Instance.CdsEndPoint.Author.AuthorProfileId);
-                Assert.Equal(3, items.Rows.Count);
-                Assert.Equal("Maria Gonzales", items.Rows[0][items.Columns.IndexOf("Patient")].Text);
+                Assert.Equal(3, rows);
+                Assert.Equal("Maria Gonzales", firstPatient);
 
                 controller.Unload();
                 Assert.Equal(1, exits);

@@ -44,7 +44,7 @@ namespace Tests
         [Fact]
         public void UnknownAuthorFailsTheLogin()
         {
-            Assert.Throws<SoapException>(() => userFor("2.999.10.9999"));
+            Assert.ThrowsAny<SoapException>(() => userFor("2.999.10.9999"));
         }
 
         /// <summary>

@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Specialized;
-using System.Configuration;
+using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using EvnoRex.Cds;
@@ -47,54 +45,63 @@ namespace Tests
         [Fact]
         public void TimedWorkitemSelectListsInboundAndLaunchesAnItemThere()
         {
-            string shownCode = null;
-            Workflow.DisplayErrorEventHandler handler = (code, message, caption, buttons, icon, defaultButton) =>
+            // The switch is read from the config, so the worklists run in a domain of their own
+            // whose config has it on.
+            string config = Path.GetTempFileName();
+            string baseConfig = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            File.WriteAllText(config, File.ReadAllText(baseConfig).Replace("<appSettings>",
+                "<appSettings><add key=\"TimedWorkitemSelect\" value=\"True\" />"));
+            AppDomain domain = AppDomain.CreateDomain("TimedWorkitemSelect", null, new AppDomainSetup
             {
-                shownCode = code;
-                return DialogResult.OK;
-            };
-            WorkItem[] selected = null;
-            ManualResetEvent launched = new ManualResetEvent(false);
-
-            // The workflow's own worklists are loaded before the switch is set, so no other test
-            // gets an instance with a pending launch.
-            Assert.NotNull(Workflow.Instance.Worklists);
-            Workflow.Instance.DisplayError += handler;
-            setAppSetting("TimedWorkitemSelect", "True");
+                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
+                ConfigurationFile = config
+            });
             try
             {
-                SkeletonWorklists worklists = new SkeletonWorklists();
-                Worklist inbound = worklists.GetWorklist("Inbound");
-                inbound.WorkItemSelectEvent += items => { selected = items; launched.Set(); };
+                TimedLaunch launch = (TimedLaunch)domain.CreateInstanceAndUnwrap(typeof(TimedLaunch).Assembly.FullName, typeof(TimedLaunch).FullName);
+                string[] result = launch.Run();
 
-                Assert.Equal(new[] { "Inbound", "New", "Other" }, worklists.ListWorklists().Select(d => d.Id).ToArray());
-                Assert.Equal("2001", shownCode);
-                Assert.True(launched.WaitOne(TimeSpan.FromSeconds(20)));
-                Assert.Single(selected);
-                Assert.Contains(selected[0], inbound);
-                Assert.NotEmpty(selected[0].WorklistRowData);
+                Assert.Equal(new[] { "Inbound,New,Other", "2001", "1 selected", "on Inbound", "with row" }, result);
             }
             finally
             {
-                setAppSetting("TimedWorkitemSelect", null);
-                Workflow.Instance.DisplayError -= handler;
+                AppDomain.Unload(domain);
+                File.Delete(config);
             }
         }
 
         /// <summary>
-        /// Sets or removes an appSettings switch for this process; the collection is read-only
-        /// otherwise.
+        /// Lists the worklists, opens Inbound and waits for the launched work item; returns what it
+        /// saw as text, since it runs in another domain.
         /// </summary>
-        private static void setAppSetting(string key, string value)
+        public class TimedLaunch : MarshalByRefObject
         {
-            NameValueCollection settings = ConfigurationManager.AppSettings;
-            PropertyInfo readOnly = typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic);
-            readOnly.SetValue(settings, false, null);
-            if (value == null)
-                settings.Remove(key);
-            else
-                settings[key] = value;
-            readOnly.SetValue(settings, true, null);
+            public string[] Run()
+            {
+                string shownCode = null;
+                Workflow.Instance.DisplayError += (code, message, caption, buttons, icon, defaultButton) =>
+                {
+                    shownCode = code;
+                    return DialogResult.OK;
+                };
+                WorkItem[] selected = null;
+                ManualResetEvent launched = new ManualResetEvent(false);
+
+                SkeletonWorklists worklists = new SkeletonWorklists();
+                Worklist inbound = worklists.GetWorklist("Inbound");
+                inbound.WorkItemSelectEvent += items => { selected = items; launched.Set(); };
+                string listed = String.Join(",", worklists.ListWorklists().Select(d => d.Id).ToArray());
+
+                if (!launched.WaitOne(TimeSpan.FromSeconds(20)))
+                    return new[] { listed, shownCode, "none selected" };
+                return new[] {
+                    listed,
+                    shownCode,
+                    selected.Length + " selected",
+                    inbound.Contains(selected[0]) ? "on Inbound" : "not on Inbound",
+                    selected[0].WorklistRowData.Count > 0 ? "with row" : "without row"
+                };
+            }
         }
     }
 }

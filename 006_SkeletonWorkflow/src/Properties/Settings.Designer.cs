@@ -24,7 +24,7 @@ namespace SkeletonWorkflow.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("<?xml version=\"1.0\" encoding=\"utf-16\"?>\r\n<ConnectionDetails xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\">\r\n  <Url>http://127.0.0.1:18181/cds</Url>\r\n  <UserName />\r\n  <Password />\r\n  <AccountID />\r\n  <Author>2.999.10.1001</Author>\r\n</ConnectionDetails>")]
+        [global::System.Configuration.DefaultSettingValueAttribute("<?xml version=\"1.0\" encoding=\"utf-16\"?>\r\n<ConnectionDetails xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\">\r\n  <Url>http://127.0.0.1:8180/cds</Url>\r\n  <UserName />\r\n  <Password />\r\n  <AccountID />\r\n  <Author>2.999.10.1001</Author>\r\n</ConnectionDetails>")]
         public global::SkeletonWorkflow.Gui.ConnectionDetails Details {
             get {
                 return ((global::SkeletonWorkflow.Gui.ConnectionDetails)(this["Details"]));

@@ -363,7 +363,7 @@ namespace EvnoRex.Cds.Util {
         private static readonly object _serializeSync = new object();
         private static JobStorageManager _jsm = null;
         private static string _encryptionIV = ConfigurationManager.AppSettings["AudioStorageEncryptionIV"];
-        private static string _tempdir = ConfigurationManager.AppSettings["AudioStorageFolder"];
+        private static string _tempdir = LocalResourceManager.replaceDirIdentifier(ConfigurationManager.AppSettings["AudioStorageFolder"]);
         internal static readonly log4net.ILog log = log4net.LogManager.GetLogger("MDW");
     }
 }
