@@ -111,13 +111,14 @@ namespace EVNOREXCAPTURECTRLLib
         }
 
         /// <summary>
-        /// Abandons an open job; an ended job is left as it is.
+        /// Abandons an open job, raising its state change while the caller still holds the job;
+        /// an ended job is left as it is.
         /// </summary>
         public void abandon()
         {
             if (changeState((int)JobStates.WAITING_FOR_CDA, (int)JobStates.ABANDONED))
             {
-                _poster.Post(raiseStateChanged);
+                raiseStateChanged();
             }
         }
 
