@@ -1462,10 +1462,9 @@ namespace MDW
                             bool liveval = Boolean.Parse(value);
                             lock (_sync)
                             {
-                                // An unchanged Live value returns from the whole method, not just
-                                // this case, so preferences listed after it are not applied in
-                                // that pass.
-                                if (_liveMode == liveval) { return; } else { _liveMode = liveval; }
+                                // An unchanged Live value leaves the views as they are; the
+                                // preferences listed after it are still applied.
+                                if (_liveMode == liveval) { break; } else { _liveMode = liveval; }
                             }
                             _miniView.SetLiveMode(liveval);
                             _editorView.SetLiveMode(liveval);
@@ -2082,6 +2081,12 @@ namespace MDW
             templateThread.Start();
             Thread macrosThread = new Thread(new ThreadStart(downloadMacros));
             macrosThread.Start();
+
+            // A session still open for the job moved away from (Next, Previous, Delete, Send to)
+            // is cancelled; its DictationCancelled sets _isNewJob, so loadNewJob loads this job.
+            bool sessionOpen = false;
+            lock (_sync) { sessionOpen = !_isNewJob; }
+            if (sessionOpen) { _recorderController.CancelDictation(); }
 
             loadNewJob(_worklistItems[_worklistItemIndex]);
         }
@@ -4928,6 +4933,7 @@ namespace MDW
                             {
                                 LOG.Info("Auto-pressing the REC button after StartDictation returned");
                                 _recorderController.StartRecording();
+                                lock (_sync) { _currentlyRecording = true; }
                             }
                         }
                         catch (Exception e)

@@ -139,13 +139,23 @@ namespace MDW
             if (show)
             {
                 TopMost = CentralController.AlwaysOnTop;
-                if (_prefs == null)
+                // Cancel empties the list: the defaults and the server's profile are read again,
+                // so the next OK/Apply saves the whole profile.
+                if (_prefs.Count == 0)
+                {
+                    prePopulate();
                     LoadPrefs();
+                }
                 // ShowDialog is modal and does not return until the form is hidden.
                 this.ShowDialog(owner);
             }
             else
+            {
+                // Ends the modal loop also under Mono, where hiding a shown dialog leaves it running.
+                if (Modal)
+                    DialogResult = DialogResult.Cancel;
                 Hide();
+            }
         }
 
         /// Load the preferences from remote server.
@@ -222,19 +232,20 @@ namespace MDW
             MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
             MethodInvoker lambdaDisplayMessageBox = null;
+            DialogResult result = DialogResult.None;
             if (isNotMainThread())
             {
-                this.Invoke(lambdaDisplayMessageBox ?? (lambdaDisplayMessageBox = delegate() { DisplayMessageBox(messageCode, message, caption, buttons, icon, defaultButton); }));
+                this.Invoke(lambdaDisplayMessageBox ?? (lambdaDisplayMessageBox = delegate() { result = DisplayMessageBox(messageCode, message, caption, buttons, icon, defaultButton); }));
             }
             else
             {
-                // The dialog's result is copied into this form's DialogResult, which is what the
-                // method returns.
+                // The dialog's result is returned; this form's own DialogResult is left alone, so
+                // the open Preferences dialog stays open.
                 CustomDialog _customDialog = new CustomDialog(messageCode, message, caption, buttons, icon, defaultButton);
                 _customDialog.ShowDialog(this);
-                this.DialogResult = _customDialog.DialogResult;
+                result = _customDialog.DialogResult;
             }
-            return this.DialogResult;
+            return result;
         }
 
         private void prePopulate()

@@ -27,12 +27,15 @@ namespace Tests
 
         public MdwSession() : this("2.999.10.1001") { }
 
-        public MdwSession(string author)
+        public MdwSession(string author) : this(author, TestServer.Url) { }
+
+        /// <summary>Logs in at the given server url (the login dialog's Url).</summary>
+        public MdwSession(string author, string url)
         {
             TestServer.EnsureStarted();
             SkeletonWorkflow.Properties.Settings.Default.Details = new ConnectionDetails
             {
-                Url = TestServer.Url,
+                Url = url,
                 UserName = "",
                 Password = "",
                 AccountID = "",

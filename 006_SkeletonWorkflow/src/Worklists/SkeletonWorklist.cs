@@ -60,10 +60,11 @@ namespace SkeletonWorkflow.Worklists {
         }
 
         /// <summary>
-        /// Does nothing; the list only changes through the reference it shares with its creator.
+        /// The list only changes through the reference it shares with its creator; a refresh
+        /// tells the listeners to show it again.
         /// </summary>
         public void Refresh() {
-            
+            if (WorklistUpdateEvent != null) { WorklistUpdateEvent(); }
         }
 
         public event WorklistUpdateEvent WorklistUpdateEvent;

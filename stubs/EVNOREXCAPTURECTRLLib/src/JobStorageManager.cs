@@ -24,7 +24,7 @@ namespace EVNOREXCAPTURECTRLLib
         }
 
         /// <summary>
-        /// Ids of the stored jobs made for this external (exam) id.
+        /// Ids of the stored jobs made for this external (exam) id, oldest first.
         /// </summary>
         public object[] listJobsByExternal(string externalId)
         {
@@ -109,6 +109,7 @@ namespace EVNOREXCAPTURECTRLLib
             r.AuthorId = authorId ?? "";
             r.Worktype = "";
             r.State = (int)JobStates.WAITING_FOR_CDA;
+            r.Created = DateTime.UtcNow.Ticks;
             r.EsPath = Path.Combine(jobFolder(r.Id), r.Id + ".es");
             Directory.CreateDirectory(jobFolder(r.Id));
             save(r);
@@ -134,6 +135,7 @@ namespace EVNOREXCAPTURECTRLLib
                 sb.Append("worktype=").Append(r.Worktype).Append('\n');
                 sb.Append("state=").Append(r.State).Append('\n');
                 sb.Append("es=").Append(r.EsPath).Append('\n');
+                sb.Append("created=").Append(r.Created).Append('\n');
                 File.WriteAllText(Path.Combine(dir, RecordFile), sb.ToString(), Encoding.UTF8);
             }
         }
@@ -168,12 +170,16 @@ namespace EVNOREXCAPTURECTRLLib
                         case "worktype": r.Worktype = value; break;
                         case "state": r.State = Int32.Parse(value); break;
                         case "es": r.EsPath = value; break;
+                        case "created": r.Created = Int64.Parse(value); break;
                     }
                 }
                 return r;
             }
         }
 
+        /// <summary>
+        /// All stored jobs in the order they were made.
+        /// </summary>
         private List<JobRecord> readAll()
         {
             List<JobRecord> all = new List<JobRecord>();
@@ -188,6 +194,7 @@ namespace EVNOREXCAPTURECTRLLib
                     }
                 }
             }
+            all.Sort(delegate(JobRecord a, JobRecord b) { return a.Created.CompareTo(b.Created); });
             return all;
         }
 
@@ -208,5 +215,6 @@ namespace EVNOREXCAPTURECTRLLib
         internal string Worktype;
         internal int State;
         internal string EsPath;
+        internal long Created;
     }
 }

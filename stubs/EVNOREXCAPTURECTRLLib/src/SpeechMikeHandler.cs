@@ -124,18 +124,12 @@ namespace EVNOREXCAPTURECTRLLib
 
         /// <summary>
         /// What the device does when one of its buttons is pressed or released: raises keyPressed
-        /// on the calling thread, unless the handler is switched off (setEnabled(false)). Returns
-        /// whether it was raised.
+        /// on the calling thread, also while the handler is switched off (setEnabled(false), as in
+        /// voice edit, where the program takes REC for the recognizer). Returns whether it was
+        /// raised.
         /// </summary>
         public bool raiseKeyPressed(int button, bool release)
         {
-            lock (_sync)
-            {
-                if (!_enabled)
-                {
-                    return false;
-                }
-            }
             _IDeviceHandlerEvents_keyPressedEventHandler h = keyPressed;
             if (h != null)
             {
