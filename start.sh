@@ -4,6 +4,7 @@
 set -u
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+[ -d /dev/snd ] || export ALSA_CONFIG_PATH="$PWD/alsa-null.conf"
 if [ ! -f build/MDW/MDW.exe ] || [ ! -f build/CdsServer/CdsServer.exe ]; then
   dotnet build 004_MDW/MDW.csproj -nologo -v q -clp:ErrorsOnly || exit 1
   dotnet build stubs/CdsServer/CdsServer.csproj -nologo -v q -clp:ErrorsOnly || exit 1

@@ -4,6 +4,7 @@
 set -u
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+[ -d /dev/snd ] || export ALSA_CONFIG_PATH="$PWD/alsa-null.conf"
 dotnet build MDW.slnx -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 log=$(mktemp)
