@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -228,7 +229,10 @@ namespace Tests
             }
             finally
             {
-                // Told once per process: later sessions in this test run must be told again.
+                // Told once per process: later sessions in this test run must be told again. The
+                // session's template and macro loads poll the flag every 50 ms and end when they
+                // see it; it is cleared only after they have.
+                Thread.Sleep(1000);
                 notified.SetValue(null, false);
             }
         }
