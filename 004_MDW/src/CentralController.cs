@@ -681,6 +681,12 @@ namespace MDW
             {
                 result = _worklistView.DisplayMessageBox(messageCode, message, caption, buttons, icon, defaultButton);
             }
+            else if (_splash != null)
+            {
+                // No window is on screen (the splash has just given way): the dialog still runs on
+                // the UI thread, through the splash, and not on a worker's own message loop.
+                result = _splash.DisplayMessageBox(messageCode, message, caption, buttons, icon, defaultButton);
+            }
             else
             {
                 CustomDialog customDialog = new CustomDialog(messageCode, message, caption, buttons, icon, defaultButton);

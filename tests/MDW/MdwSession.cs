@@ -60,6 +60,13 @@ namespace Tests
             {
                 Application.Idle -= okLogin;
             }
+            if (url == TestServer.Url)
+            {
+                // The start-up loads (templates, then macros, preferences) wait on the static
+                // server flag; they end before the test goes on, so none is left to a later session.
+                Pump(() => Get<object>("_templates") != null && Get<object>("_preferences") != null);
+                Pump(() => false, 0.3);
+            }
         }
 
         /// <summary>The first open form of the type, or null.</summary>
