@@ -155,6 +155,9 @@ namespace Tests
         {
             try
             {
+                // The loads an opened item starts (templates, macros) hand their lists to the views
+                // on the UI thread: the loop runs a moment so they end before the views go.
+                Pump(() => false, 1);
                 if (Controller != null) { Unload(); }
             }
             finally
