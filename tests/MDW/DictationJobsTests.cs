@@ -88,7 +88,7 @@ namespace Tests
                 WorkItem item = s.Get<List<WorkItem>>("_worklistItems")[0];
                 DictateEditorView editor = s.Get<DictateEditorView>("_editorView");
                 AxCdsEditorCtrl editCtrl = (AxCdsEditorCtrl)typeof(DictateEditorView).GetField("_editCtrl", Private).GetValue(editor);
-                string stored = Path.Combine(Path.Combine(Path.Combine(audioDir(s), "Suspended"), "V1002"), "V1002.es");
+                string stored = Path.Combine(Path.Combine(Path.Combine(s.AudioDir, "Suspended"), "V1002"), "V1002.es");
                 try
                 {
                     Assert.True(MdwSession.Pump(() => length() > 500));
@@ -134,7 +134,7 @@ namespace Tests
                     });
                     s.Action(editor, "Submit", null);
 
-                    Assert.Equal(Path.GetFullPath(Path.Combine(Path.Combine(Path.Combine(audioDir(s), "Batch"), "V1003"), "V1003.es")),
+                    Assert.Equal(Path.GetFullPath(Path.Combine(Path.Combine(Path.Combine(s.AudioDir, "Batch"), "V1003"), "V1003.es")),
                         Path.GetFullPath(audio.Replace('\\', '/')));
                     Assert.True(size > 0);
                     Assert.True(MdwSession.Pump(() => s.Get<WorklistView>("_worklistView").Visible && !editor.Visible));
@@ -294,11 +294,6 @@ namespace Tests
             return MdwSession.Control<ZaldeTia.LabelCtrl>(editor, "lblError").TextLabel;
         }
 
-        private static string audioDir(MdwSession s)
-        {
-            return typeof(CentralController).GetField("TEMP_DIR", Private).GetValue(s.Controller).ToString().TrimEnd('/', '\\');
-        }
-
         /// <summary>Removes the item's capture jobs and stored audio, so no later run finds them.</summary>
         private static void forget(MdwSession s, string id, string folder)
         {
@@ -307,7 +302,7 @@ namespace Tests
             {
                 RecorderController._jobStorageManager.cleanupJob(0, job);
             }
-            string dir = Path.Combine(Path.Combine(audioDir(s), folder), id);
+            string dir = Path.Combine(Path.Combine(s.AudioDir, folder), id);
             if (Directory.Exists(dir)) { Directory.Delete(dir, true); }
         }
 

@@ -85,6 +85,12 @@ namespace Tests
             return (T)typeof(CentralController).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Controller);
         }
 
+        /// <summary>The controller's audio store (AudioStorageFolder), without a trailing separator.</summary>
+        public string AudioDir
+        {
+            get { return Get<string>("TEMP_DIR").TrimEnd('/', '\\'); }
+        }
+
         /// <summary>A named control on a form.</summary>
         public static T Control<T>(Control owner, string name) where T : Control
         {

@@ -90,7 +90,7 @@ namespace Tests
 
                 s.Action(editor, "Suspend", null);
                 Assert.Contains("Suspended text.", log.ContentAt("Suspend Report"));
-                string audio = Path.Combine(Path.Combine(Path.Combine(audioDir(s), "Suspended"), "V1003"), "V1003.es");
+                string audio = Path.Combine(Path.Combine(Path.Combine(s.AudioDir, "Suspended"), "V1003"), "V1003.es");
                 Assert.True(File.Exists(audio));
                 try
                 {
@@ -261,11 +261,6 @@ namespace Tests
         {
             object editCtrl = typeof(DictateEditorView).GetField("_editCtrl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
             ((AxEvnoRexEditCtrl2Lib.AxCdsEditorCtrl)editCtrl).GetVisibleSelection().ReplaceText(text);
-        }
-
-        private static string audioDir(MdwSession s)
-        {
-            return typeof(CentralController).GetField("TEMP_DIR", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(s.Controller).ToString().TrimEnd('/', '\\');
         }
 
         /// <summary>
