@@ -216,6 +216,9 @@ namespace Tests
         public void AServerGoneAfterLoginIsReportedWith1021()
         {
             FieldInfo notified = typeof(CentralController).GetField("_notifiedUserOfNetwork", BindingFlags.Static | BindingFlags.NonPublic);
+            // As at a program's start: no server check has succeeded yet (an earlier session's
+            // would let this session's loads go ahead of its own check).
+            typeof(CentralController).GetField("_serverAvailable", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
             try
             {
                 using (LoginOnlyRelay relay = new LoginOnlyRelay())
@@ -223,7 +226,7 @@ namespace Tests
                 using (MdwSession s = new MdwSession(Attending, relay.Url))
                 {
                     string expected = "1021 " + Dialogs_Errors.c1021Title + ": " + Dialogs_Errors.c1021Msg;
-                    Assert.True(MdwSession.Pump(() => dialogs.Shown.Contains(expected), 30));
+                    Assert.True(MdwSession.Pump(() => dialogs.Shown.Contains(expected) && s.Get<object>("_preferences") != null, 30));
                     Assert.Equal("2.999.10.1001", Workflow.Instance.CdsEndPoint.Author.AuthorProfileId);
                 }
             }
@@ -333,13 +336,15 @@ namespace Tests
 
         /// <summary>
         /// A server that answers only the login: it passes its first request on to the test
-        /// server, answers with the connection closed and stops listening, so every later call
-        /// finds nobody at its port.
+        /// server and answers every later one at once with 503 Service Unavailable. (Closing its
+        /// port instead leaves, under Mono, calls that came in meanwhile hanging until their
+        /// timeout, and the session's threads then outlive the test.)
         /// </summary>
         private sealed class LoginOnlyRelay : IDisposable
         {
             public readonly string Url;
             private readonly HttpListener _listener = new HttpListener();
+            private int _requests;
 
             public LoginOnlyRelay()
             {
@@ -355,7 +360,22 @@ namespace Tests
 
             private void relay(IAsyncResult result)
             {
-                HttpListenerContext context = _listener.EndGetContext(result);
+                HttpListenerContext context;
+                try
+                {
+                    context = _listener.EndGetContext(result);
+                    _listener.BeginGetContext(relay, null);
+                }
+                catch (Exception)
+                {
+                    return; // closed
+                }
+                if (Interlocked.Increment(ref _requests) > 1)
+                {
+                    context.Response.StatusCode = 503;
+                    context.Response.Close();
+                    return;
+                }
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(TestServer.Url), context.Request.RawUrl));
                 request.Method = context.Request.HttpMethod;
                 request.ContentType = context.Request.ContentType;
@@ -382,7 +402,6 @@ namespace Tests
                     answer.CopyTo(context.Response.OutputStream);
                 }
                 context.Response.Close();
-                _listener.Close();
             }
 
             public void Dispose()
