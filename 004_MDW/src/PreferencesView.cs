@@ -151,7 +151,8 @@ namespace MDW
             }
             else
             {
-                // Ends the modal loop also under Mono, where hiding a shown dialog leaves it running.
+                // A result closes the modal dialog, which under Mono enables the windows it
+                // disabled again; a bare Hide ends the loop but leaves them disabled.
                 if (Modal)
                     DialogResult = DialogResult.Cancel;
                 Hide();
@@ -293,7 +294,7 @@ namespace MDW
             {
                 CentralController.LOG.Error("Error saving preferences to server:", e);
                 OnDisplayError("1001", EvnoRex.Cds.Localization.Dialogs_Errors.c1001Msg, EvnoRex.Cds.Localization.Dialogs_Errors.c1001Title, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-                Hide();
+                SetVisible(false, null);
             }
         }
 

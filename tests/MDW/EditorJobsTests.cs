@@ -112,7 +112,8 @@ namespace Tests
 
         /// <summary>
         /// OK saves the profile on the server and the program applies it; a restarted program
-        /// reads it back. The author's profile is put back afterwards.
+        /// reads it back, and a failed Apply there leaves the window it was opened from usable.
+        /// The author's profile is put back afterwards.
         /// </summary>
         [Fact]
         public void PreferencesAreSavedOnTheServerAppliedAndReadBackAfterARestart()
@@ -144,6 +145,19 @@ namespace Tests
                     PreferencesView prefs = s.Get<PreferencesView>("_prefsView");
                     Assert.True(MdwSession.Pump(() => MdwSession.Control<CheckBoxCtrl>(prefs, "cbHoldToRecord").Checked
                         && (string)MdwSession.Control<ComboBox>(prefs, "cmbF2").SelectedItem == "Toggle voice editing"));
+
+                    // Apply against a server that is not there, at the dialog's first showing:
+                    // 1001 is answered, the dialog hides and its owner takes clicks again.
+                    WorklistView worklist = s.Get<WorklistView>("_worklistView");
+                    whenShown<PreferencesView>(shown =>
+                    {
+                        ((SyteLio.WSAuthorSetImplService)typeof(PreferencesView).GetField("_authorSet", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shown)).Url = "http://127.0.0.1:1/cds/services/AuthorSet";
+                        MdwSession.Answer(DialogResult.OK);
+                        call(shown, "btnApply_Click", null, EventArgs.Empty);
+                    });
+                    s.Action(worklist, "Preferences", worklist);
+                    Assert.False(prefs.Visible);
+                    Assert.True(worklist.Enabled);
                 }
             }
             finally
