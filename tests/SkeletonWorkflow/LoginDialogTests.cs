@@ -1,4 +1,6 @@
+using System;
 using System.Web.Services.Protocols;
+using System.Windows.Forms;
 using EvnoRex.Cds;
 using SkeletonWorkflow.Gui;
 using Xunit;
@@ -45,6 +47,32 @@ namespace Tests
         public void UnknownAuthorFailsTheLogin()
         {
             Assert.ThrowsAny<SoapException>(() => userFor("2.999.10.9999"));
+        }
+
+        [Fact]
+        public void AnOkLoginIsLoggedInAndItsPasswordIsNotStored()
+        {
+            userFor(KnownAuthor.Id);
+            SkeletonWorkflow.Properties.Settings.Default.Details.Password = "pw-typed";
+            Login login = (Login)Activator.CreateInstance(Workflow.Instance.Login.GetType());
+            EventHandler ok = delegate
+            {
+                LoginDialog dialog = MdwSession.Find<LoginDialog>();
+                if (dialog != null && dialog.Visible) { dialog.DialogResult = DialogResult.OK; }
+            };
+            Application.Idle += ok;
+            try
+            {
+                Assert.Equal(KnownAuthor.Id, login.Login().AuthorProfileId);
+            }
+            finally
+            {
+                Application.Idle -= ok;
+                login.Shutdown();
+            }
+
+            Assert.True((bool)login.GetType().GetProperty("IsLoggedIn").GetValue(login));
+            Assert.DoesNotContain("pw-typed", (string)SkeletonWorkflow.Properties.Settings.Default.PropertyValues["Details"].SerializedValue);
         }
 
         /// <summary>

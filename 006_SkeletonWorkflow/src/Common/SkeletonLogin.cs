@@ -22,7 +22,7 @@ namespace SkeletonWorkflow.Common {
 
         private User currentUser;
         /// <summary>
-        /// Never set in the shown code, so IsLoggedIn stays false.
+        /// Set by a successful Login and cleared by Logout.
         /// </summary>
         private bool isLoggedIn;
 
@@ -44,6 +44,7 @@ namespace SkeletonWorkflow.Common {
                 dialog.TopMost = true;  
                 if (dialog.ShowDialog() == DialogResult.OK) {
                     currentUser = dialog.User;
+                    isLoggedIn = true;
                     // The tray icon is created only on a successful login; handleShutdown disposes
                     // it.
                     tray = new SystemTray();
@@ -75,6 +76,7 @@ namespace SkeletonWorkflow.Common {
         }
 
         public void Logout() {
+            isLoggedIn = false;
         }
 
         #region Login Members
