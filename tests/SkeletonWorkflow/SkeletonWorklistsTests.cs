@@ -43,6 +43,12 @@ namespace Tests
         }
 
         [Fact]
+        public void ALaunchBeforeAnyWorklistIsFetchedSelectsNothing()
+        {
+            new SkeletonWorklists().SpawnNewWorkitem();
+        }
+
+        [Fact]
         public void TimedWorkitemSelectListsInboundAndLaunchesAnItemThere()
         {
             // The switch is read from the config, so the worklists run in a domain of their own

@@ -79,8 +79,11 @@ namespace SkeletonWorkflow.Worklists
             RowDataMapping rowDataMapping = new RowDataMapping();
 
             // currentWorklist is set only by GetWorklist, so this uses whichever worklist was
-            // fetched last; before any fetch it is null and the select call below throws.
+            // fetched last; before any fetch there is no worklist to select on, and nothing is
+            // launched.
             SkeletonWorklist worklist = currentWorklist;
+            if (worklist == null)
+                return;
 
             var item = factory.ConstructSampleWorkItem();
             item.WorklistRowData = rowDataMapping.GenerateRowData(item);
