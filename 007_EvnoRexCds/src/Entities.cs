@@ -146,10 +146,13 @@ namespace EvnoRex.Cds
                 string type = element.Attributes["type"].Value;
                 string key = element.Attributes["key"].Value;
                 string value = element.InnerXml;
-                // Type.GetType resolves only names found in mscorlib or the calling assembly, so
-                // types from loaded modules are asked of the workflow information service.
+                // WriteXml names a value by its full name, which Type.GetType finds in mscorlib or
+                // this assembly; only types of those two are taken here, so a document naming a
+                // type of another assembly does not choose what is deserialized. Any other name,
+                // as those of types from loaded modules, is asked of the workflow information
+                // service.
                 Type thisType = Type.GetType(type);
-                if (thisType == null)
+                if (thisType == null || !isExpected(thisType))
                 {
                     thisType = Workflow.Instance.WorkflowInformation.GetType(type);
                 }
@@ -158,6 +161,14 @@ namespace EvnoRex.Cds
                 // to load.
                 Add(key, obj);
             }
+        }
+        private static bool isExpected(Type type)
+        {
+            // An array is checked by its element type and a generic type by its arguments too.
+            if (type.HasElementType)
+                return isExpected(type.GetElementType());
+            return (type.Assembly == typeof(object).Assembly || type.Assembly == typeof(SerializableDictionary).Assembly)
+                && Array.TrueForAll(type.GetGenericArguments(), isExpected);
         }
         public void WriteXml(XmlWriter writer)
         {

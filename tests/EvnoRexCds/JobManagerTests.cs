@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using EvnoRex.Cds;
 using EvnoRex.Cds.Util;
 using EVNOREXCAPTURECTRLLib;
@@ -87,6 +88,24 @@ namespace Tests
             Assert.NotNull(jsm.getJob(jobs["V200"]));
             Assert.Equal(new[] { jobs["V200"] }, (string[])jsm.listJobsByAuthor(author.AuthorProfileId));
             Assert.Throws<Exception>(() => JobManager.DeleteWorkItem(workItem("V100"), author));
+        }
+
+        [Fact]
+        public void AStoredGenericFieldIsReadBackOnlyAsATypeOfMscorlibOrEvnoRexCds()
+        {
+            Directory.CreateDirectory(_dir);
+            string file = Path.Combine(_dir, "workItem.xml");
+            WorkItem item = workItem("V100");
+            item.GenericFields["note"] = "kept";
+            JobManager.SerializeReportingWorkItem(item, file);
+            Assert.Equal("kept", JobManager.DeserializeReportingWorkItem(file).GenericFields["note"]);
+
+            // The same file with the field's type named in another assembly.
+            string xml = Encoding.UTF8.GetString(JobManager.DecryptStream(File.OpenRead(file)).ToArray())
+                .Replace("type=\"System.String\"", "type=\"System.Collections.Specialized.StringCollection, System\"")
+                .Replace("<string>kept</string>", "<ArrayOfString />");
+            File.WriteAllBytes(file, JobManager.EncryptStream(new MemoryStream(Encoding.UTF8.GetBytes(xml))).ToArray());
+            Assert.Throws<InvalidOperationException>(() => JobManager.DeserializeReportingWorkItem(file));
         }
     }
 }
