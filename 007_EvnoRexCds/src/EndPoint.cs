@@ -88,6 +88,7 @@ namespace EvnoRex.Cds
                 string url = Cds.CdsServiceTool.ServiceUrlFor(this, Cds.CdsServiceTool.ServiceNames.SystemInfo);
                 SyteLio.WSSystemInfoImplService service = new SyteLio.WSSystemInfoImplService(url);
                 service.Credentials = Credentials;
+                service.Timeout = Timeout;
                 service.whoami();
             }
             catch (Exception ex)

@@ -11,7 +11,7 @@ namespace EvnoRex.Cds
         /// <summary>
         /// Static, so the endpoint is shared across all code in the process.
         /// </summary>
-        protected static Workflow _workflow;
+        protected static Workflow _workflow = new Workflow();
         protected static EndPoint _cdsEndpoint;
 
         protected Login _login;
@@ -84,8 +84,8 @@ namespace EvnoRex.Cds
         {
             get
             {
-                // The check and create are not locked, so two threads on first access can each
-                // create an instance.
+                // Created with the class, so threads reading it first at the same time get the
+                // same instance.
                 if (_workflow == null)
                 {
                     _workflow = new Workflow();

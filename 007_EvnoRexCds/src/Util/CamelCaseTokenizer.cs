@@ -32,7 +32,7 @@ namespace EvnoRex.Cds.Util {
 
                     i += word.Length;
                 }
-                else if (Char.IsDigit(chars[i])) {
+                else if (Char.IsLetterOrDigit(chars[i])) {
                     tokens.Add(Char.ToString(chars[i]));
 
                     i++;

@@ -77,6 +77,11 @@ namespace EvnoRex.Cds.Util {
                         }
                     }
 
+                    // A job without a local storage action has no stored work item to match.
+                    if (dnsessionfile.Length == 0) {
+                        continue;
+                    }
+
                     FileInfo f = new FileInfo(dnsessionfile);
                     String workItemFile = f.DirectoryName + "\\workItem.xml";
 
@@ -276,7 +281,7 @@ namespace EvnoRex.Cds.Util {
         public static WorkItem DeserializeReportingWorkItem(String fileLocation) {
             WorkItem tmp = null;
             lock (_serializeSync) {
-                FileStream encryptedStream = new FileStream(fileLocation, FileMode.Open, FileAccess.Read);
+                using FileStream encryptedStream = new FileStream(fileLocation, FileMode.Open, FileAccess.Read);
 
                 TripleDESCryptoServiceProvider tripleDESCryptoService = new TripleDESCryptoServiceProvider();
 
