@@ -290,6 +290,7 @@ namespace SyteLio {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlType(Namespace="urn:cds")]
         public class TranscriberProfile : PartitionValue {
             
             /// <remarks/>
