@@ -1,8 +1,11 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Web.Services.Protocols;
 using EvnoRex.Cds;
 using EvnoRex.Cds.Implementations;
+using EvnoRex.Cds.Implementations.Gui;
+using EvnoRex.Cds.Registry;
 using Xunit;
 
 namespace Tests
@@ -82,8 +85,19 @@ namespace Tests
                 macros.Add(it.Current.Name + (it.Current.IsShared ? " (shared)" : ""));
                 if (it.Current.Name == "Follow-up") followUp = it.Current.Content;
             }
-            Assert.Equal(new[] { "Normal chest (shared)", "Follow-up (shared)", "No change", "Comparison", "Clinical correlation (shared)" }, macros);
+            Assert.Equal(new[] { "Normal chest", "Follow-up", "No change (shared)", "Comparison (shared)", "Clinical correlation (shared)" }, macros);
             Assert.Equal("Recommend follow-up imaging in 3 months.", followUp);
+        }
+
+        [Fact]
+        public void SavedSearchColumnsThatAreNoCriterionAreLeftOut()
+        {
+            new AdvancedSearchColumnSettings { ColumnSettings = new List<string> { "Gone", "Name" } }.Save();
+
+            using (AdvancedSearchColumnSelector selector = new AdvancedSearchColumnSelector(new[] { new Criterion { Name = "Name" }, new Criterion { Name = "Date" } }))
+            {
+                Assert.Equal(new[] { "Name" }, selector.SelectedCriteria.Select(c => c.Name));
+            }
         }
 
         /// <summary>

@@ -77,9 +77,9 @@ namespace Tests
                     ListBoxCtrl macros = MdwSession.Control<ListBoxCtrl>(editor, "lbMacros");
                     RichTextBox text = editorText(editor);
 
-                    select(macros, "Comparison");
+                    select(macros, "Follow-up");
                     call(editor, "lbMacros_DoubleClick", null, EventArgs.Empty);
-                    Assert.Contains("Comparison is made with the prior study.", text.Text);
+                    Assert.Contains("Recommend follow-up imaging in 3 months.", text.Text);
 
                     whenShown<MacroEditor>(macroEditor =>
                     {
@@ -336,11 +336,11 @@ namespace Tests
                     DictateEditorView editor = s.Get<DictateEditorView>("_editorView");
                     ListBoxCtrl macros = MdwSession.Control<ListBoxCtrl>(editor, "lbMacros");
                     CheckBoxCtrl showShared = MdwSession.Control<CheckBoxCtrl>(editor, "cbShowSharedMacros");
-                    Assert.Equal(new[] { "No change", "Comparison" }, rows(macros));
+                    Assert.Equal(new[] { "Normal chest", "Follow-up" }, rows(macros));
                     call(showShared, "toggle");
                     Assert.Equal(new[] { "Normal chest", "Follow-up", "No change", "Comparison", "Clinical correlation" }, rows(macros));
                     call(showShared, "toggle");
-                    Assert.Equal(new[] { "No change", "Comparison" }, rows(macros));
+                    Assert.Equal(new[] { "Normal chest", "Follow-up" }, rows(macros));
                 }
                 finally
                 {

@@ -42,14 +42,14 @@ namespace EvnoRex.Cds.Implementations
           {
               SyteLio.ObjectId userid = SyteLio.ObjectIdTools.construct(user.AuthorProfileId);
 
-              List<Macro> list = ListMacros(workItem, userid, true); // Shared
+              List<Macro> list = ListMacros(workItem, userid, false); // Not Shared
               SyteLio.ObjectId sharedid = new SyteLio.ObjectId();
               sharedid.extension = "NormalText";
               sharedid.root = userid.root.Substring(0, userid.root.LastIndexOf('.'));
 
-              // Macros from the NormalText folder are flagged as not shared, even though they are
-              // outside the user's own folder.
-              List<Macro> sharedList = ListMacros(workItem, sharedid, false);   // Not Shared
+              // Macros from the NormalText folder are outside the user's own folder, so they are
+              // flagged as shared.
+              List<Macro> sharedList = ListMacros(workItem, sharedid, true);   // Shared
                 foreach (Macro m in sharedList) {
                     list.Add(m);
                 }

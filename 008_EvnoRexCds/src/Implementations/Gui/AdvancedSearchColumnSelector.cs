@@ -59,8 +59,8 @@ namespace EvnoRex.Cds.Implementations.Gui
         }                               
         /// <summary>
         /// Rows are read only when the result is enumerated, not when the property is read, so
-        /// enumerate it before the form is disposed. Each row's text is mapped back through lookup,
-        /// so a name without a matching criterion throws KeyNotFoundException at that point.
+        /// enumerate it before the form is disposed. Each row's text is mapped back through lookup;
+        /// rows come only from the criteria, whether chosen or loaded from the settings.
         /// </summary>
         public IEnumerable<Criterion> SelectedCriteria {
             get
@@ -238,8 +238,9 @@ namespace EvnoRex.Cds.Implementations.Gui
                 foreach (string str in strlist)
                 {
                     // AddItemToListBox skips names already present, so a stored duplicate shows
-                    // only once.
-                    AddItemToListBox(str);
+                    // only once; a stored name that is none of the criteria is skipped.
+                    if (lookup.ContainsKey(str))
+                        AddItemToListBox(str);
                 }
             }
         }
