@@ -572,6 +572,19 @@ namespace EvnoRexEditCtrl2Lib {
 		}
 		public void Dispose()
 		{
+			// Unadvises every sink still subscribed and releases the connection point, as removing
+			// the last handler does.
+			lock(this)
+			{
+				if(this.m_ConnectionPoint != null)
+				{
+					foreach(EvnoRexEditCtrl2Lib._ICdsEditorEvents_SinkHelper tmp in this.m_aEventSinkHelpers)
+						this.m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+					this.m_ConnectionPoint = null;
+					this.m_aEventSinkHelpers = null;
+				}
+			}
 		}
 	}
 
