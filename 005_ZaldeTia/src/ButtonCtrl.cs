@@ -343,7 +343,7 @@ namespace ZaldeTia
             }
             if (Tools.IsVertical(_textDirection) && Width < Height)
             {
-                _RecString = new Rectangle(new Point(_RecString.Left + Padding.Left, (_RecString.Bottom - _RecString.Width) + Padding.Top), new Size(_RecString.Height - Padding.Left - Padding.Right, _RecString.Width - Padding.Top - Padding.Bottom));
+                _RecString = new Rectangle(new Point(ClientRectangle.Left + Padding.Left, (ClientRectangle.Bottom - ClientRectangle.Width) + Padding.Top), new Size(ClientRectangle.Height - Padding.Left - Padding.Right, ClientRectangle.Width - Padding.Top - Padding.Bottom));
             } else if (_image == null)
             {
                 _RecString = Rectangle.FromLTRB(Padding.Left, Padding.Top, Width - Padding.Right, Height - Padding.Bottom);

@@ -2690,18 +2690,18 @@ namespace ZaldeTia
             {
                 // The text is cut one short of the fit and an ellipsis added. Example: if 5
                 // characters of "abcdefgh" fit, the result is "abcd…".
-                rv = rv.Substring(0, charCount - 1).TrimEnd() + "…";
+                rv = rv.Substring(0, Math.Max(charCount - 1, 0)).TrimEnd() + "…";
                 g.MeasureString(rv, font, (SizeF)size, new StringFormat(StringFormatFlags.NoWrap), out charCount, out lineCount);
                 if (charCount < rv.Length)
                 {
                     // Each further pass drops one character while keeping the ellipsis ("abcd…"
                     // becomes "abc…"). After two retries the text is returned even if it still
                     // overflows, and callers clip it when drawing.
-                    rv = rv.Substring(0, rv.Length - 2) + "…";
+                    rv = rv.Substring(0, Math.Max(rv.Length - 2, 0)) + "…";
                     g.MeasureString(rv, font, (SizeF)size, new StringFormat(StringFormatFlags.NoWrap), out charCount, out lineCount);
                     if (charCount < rv.Length)
                     {
-                        rv = rv.Substring(0, rv.Length - 2) + "…";
+                        rv = rv.Substring(0, Math.Max(rv.Length - 2, 0)) + "…";
                     }
                 }
             }
@@ -3171,8 +3171,8 @@ namespace ZaldeTia
                             rows.SelectionClear();
                         }
 
-                        // The old focus is kept so Shift can select everything between it and the
-                        // new end.
+                        // The old focus is kept so Shift can select everything between it (row 0
+                        // when no row is focused) and the new end.
                         int origFocusedRow = rows.FocusedRow;
 
                         rows.FocusedRow = rows.Count - 1;
@@ -3180,7 +3180,7 @@ namespace ZaldeTia
                         {
                             if (this.MultiSelect)
                             {
-                                for (int i = origFocusedRow; i <= rows.FocusedRow; i++)
+                                for (int i = Math.Max(origFocusedRow, 0); i <= rows.FocusedRow; i++)
                                 {
                                     rows.SelectionAdd(i);
                                 }
@@ -3286,7 +3286,7 @@ namespace ZaldeTia
                         {
                             if (this.MultiSelect)
                             {
-                                for (int i = origFocusedRow; i <= rows.FocusedRow; i++)
+                                for (int i = Math.Max(origFocusedRow, 0); i <= rows.FocusedRow; i++)
                                 {
                                     rows.SelectionAdd(i);
                                 }
@@ -3436,6 +3436,7 @@ namespace ZaldeTia
                 else
                 {
                     this._rows.SelectionAdd(index);
+                    return;
                 }
             }
             else if (shiftHeld && this.MultiSelect)

@@ -558,6 +558,7 @@ namespace ZaldeTia
                     Invalidate();
                     return;
                 }
+                base.OnMouseDown(e);
             }
             else
             {

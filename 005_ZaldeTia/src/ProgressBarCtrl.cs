@@ -216,17 +216,17 @@ namespace ZaldeTia
 				Rectangle rInnerLightBorder = Rectangle.FromLTRB(DisplayRectangle.Left + 2, DisplayRectangle.Top + 2, DisplayRectangle.Right - 2, DisplayRectangle.Bottom - 2);
 				Rectangle rPanel = Rectangle.FromLTRB(DisplayRectangle.Left + 1, DisplayRectangle.Top + 1, DisplayRectangle.Right - 2, DisplayRectangle.Bottom - 2);
 				Rectangle rInnerBar = Rectangle.FromLTRB(DisplayRectangle.Left + 2, DisplayRectangle.Top + 2, DisplayRectangle.Right - 3, DisplayRectangle.Bottom - 3);
-				// The fill's right edge moves in by |value| / (max − min) of rInnerBar.Right. With
-				// the default range of −60 to 0 on a 141-pixel control, −15 gives 138 −
+				// The fill's right edge moves in by (max − value) / (max − min) of rInnerBar.Right.
+				// With the default range of −60 to 0 on a 141-pixel control, −15 gives 138 −
 				// Convert.ToInt32(34.5) = 138 − 34 = 104. Max must differ from min, or the
 				// division gives infinity or NaN and Convert.ToInt32 throws.
-				Rectangle rDrawBar = Rectangle.FromLTRB(rInnerBar.Left, rInnerBar.Top, rInnerBar.Right - Convert.ToInt32((rInnerBar.Right * Math.Abs(_currentValue / (_maxValue - _minValue)))), rInnerBar.Bottom - 1);
+				Rectangle rDrawBar = Rectangle.FromLTRB(rInnerBar.Left, rInnerBar.Top, rInnerBar.Right - Convert.ToInt32((rInnerBar.Right * (_maxValue - _currentValue) / (_maxValue - _minValue))), rInnerBar.Bottom - 1);
 				
 				// sticky peak: calc its position on the widget, draw it if it's time
 				Rectangle rStickyPeak = Rectangle.FromLTRB(
-					rInnerBar.Right - Convert.ToInt32((rInnerBar.Right * Math.Abs(_stickyVal / (_maxValue - _minValue)))) - 2, // this is how wide it is. 
+					rInnerBar.Right - Convert.ToInt32((rInnerBar.Right * (_maxValue - _stickyVal) / (_maxValue - _minValue))) - 2, // this is how wide it is. 
 					rDrawBar.Top,
-					rInnerBar.Right - Convert.ToInt32((rInnerBar.Right * Math.Abs(_stickyVal / (_maxValue - _minValue)))),
+					rInnerBar.Right - Convert.ToInt32((rInnerBar.Right * (_maxValue - _stickyVal) / (_maxValue - _minValue))),
 					rDrawBar.Bottom);
 				// The background goes first so the border, bar and marker paint over it.
 				Render.DrawLinearGradient(e.Graphics, rPanel, new Point(rPanel.Left, rPanel.Top), new Point(rPanel.Right, rPanel.Bottom), _colorBackground1, _colorBackground2);

@@ -328,6 +328,8 @@ namespace ZaldeTia
 					img = createDisabledImage(img);
 
 				g.DrawImage(img, imgClip);
+				if (!enabled)
+					img.Dispose();
 			}
 		}
 		/// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 using ZaldeTia;
@@ -22,6 +23,43 @@ namespace Tests
             {
                 OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
                 OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            }
+        }
+
+        private class ClickableList : ListBoxCtrl
+        {
+            // Rows start below the 2 px border and the 20 px header, 20 px each.
+            public void ClickRow(int row) { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 10, 32 + 20 * row, 0)); }
+            public void Press(Keys keys) { OnKeyDown(new KeyEventArgs(keys)); }
+        }
+
+        private class ClickablePanel : PanelCtrl
+        {
+            public void Press(int x, int y) { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
+        }
+
+        // Xlib's XKeyEvent, in an XEvent's 192 bytes.
+        [StructLayout(LayoutKind.Sequential, Size = 192)]
+        private struct XKeyEvent { public int type; public IntPtr serial; public int send_event; public IntPtr display, window, root, subwindow, time; public int x, y, x_root, y_root; public uint state, keycode; public int same_screen; }
+        [DllImport("libX11")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11")] private static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+        [DllImport("libX11")] private static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, ref XKeyEvent e);
+        [DllImport("libX11")] private static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>
+        /// Presses or releases the left Ctrl key as an X key event on the control's window, so
+        /// Control.ModifierKeys reads it as it reads a user's key.
+        /// </summary>
+        private static void holdCtrl(Control control, bool down)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            XKeyEvent e = new XKeyEvent { type = down ? 2 : 3, display = display, window = control.Handle, keycode = XKeysymToKeycode(display, (IntPtr)0xffe3), same_screen = 1 };
+            XSendEvent(display, control.Handle, false, (IntPtr)(down ? 1 : 2), ref e);
+            XCloseDisplay(display);
+            for (int i = 0; i < 100 && ((Control.ModifierKeys & Keys.Control) != 0) != down; i++)
+            {
+                System.Threading.Thread.Sleep(20);
+                Application.DoEvents();
             }
         }
 
@@ -156,6 +194,85 @@ namespace Tests
                 list.Items.Clear();
                 Assert.Empty(list.Controls);
                 Assert.Throws<ArgumentOutOfRangeException>(() => list.Items.Get(0));
+            }
+        }
+
+        [Fact]
+        public void ListCtrlCtrlClickAddsARowAndShiftEndWithNoFocusedRowSelectsFromTheTop()
+        {
+            ClickableList list = new ClickableList { Size = new Size(200, 150), MultiSelect = true };
+            list.Columns.Add(new ListBoxCtrl.Column("Name", 190));
+            for (int i = 0; i < 4; i++)
+            {
+                ListBoxCtrl.Row row = new ListBoxCtrl.Row();
+                row.Add(new ListBoxCtrl.RowItem("Exam " + i));
+                list.Rows.Add(row);
+            }
+            using (Form form = new Form())
+            {
+                form.ShowInTaskbar = false;
+                form.Controls.Add(list);
+                form.Show();
+                Application.DoEvents();
+
+                list.Press(Keys.Shift | Keys.End);
+                Assert.Equal(new[] { 0, 1, 2, 3 }, list.Rows.SelectedIndexes);
+
+                list.ClickRow(1);
+                holdCtrl(list, true);
+                list.ClickRow(3);
+                holdCtrl(list, false);
+                Assert.Equal(new[] { 1, 3 }, list.Rows.SelectedIndexes);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ProgressBarFillsFromTheMinimumAndPanelPassesBodyPresses()
+        {
+            // 75 of 0..100 fills three quarters of the bar.
+            ProgressBarCtrl bar = new ProgressBarCtrl { MinimumValue = 0, MaximumValue = 100, CurrentValue = 75, StickyPeak = false };
+            bar.BarColors = new[] { Color.Black, Color.Black, Color.Black, Color.Black, Color.Black, Color.Black };
+            using (Bitmap bmp = drawOnForm(bar))
+            {
+                Assert.True(bmp.GetPixel(bmp.Width * 65 / 100, 8).GetBrightness() < 0.5f, "filled at 65%");
+                Assert.False(bmp.GetPixel(bmp.Width * 85 / 100, 8).GetBrightness() < 0.5f, "empty at 85%");
+            }
+
+            // A hover-highlighted raised tab keeps presses on the tab, but not those on the body.
+            ClickablePanel panel = new ClickablePanel { GroupTitle = "Exams", GroupTitleDisplayType = GroupTitleType.RaisedTab, GroupTitleHighlightOnHover = true, Size = new Size(200, 100) };
+            int downs = 0;
+            panel.MouseDown += (s, e) => downs++;
+            panel.Press(100, 60);
+            Assert.Equal(1, downs);
+        }
+
+        [Fact]
+        public void ButtonKeepsItsVerticalTextInPlaceWhenLaidOutAgain()
+        {
+            ButtonCtrl button = new ButtonCtrl { TextLabel = "Record", TextDirection = RotateFlipType.Rotate270FlipNone, ForeColor = Color.Black, Size = new Size(30, 100) };
+            Rectangle all = new Rectangle(0, 0, 30, 100);
+            using (Form form = new Form())
+            {
+                form.ShowInTaskbar = false;
+                form.Controls.Add(button);
+                form.Show();
+                Application.DoEvents();
+                Func<int> dark = () =>
+                {
+                    using (Bitmap bmp = new Bitmap(30, 100))
+                    {
+                        button.DrawToBitmap(bmp, all);
+                        return countDark(bmp, all);
+                    }
+                };
+                int first = dark();
+                // Setting the text lays the rectangles out again.
+                button.TextLabel = "Record";
+                int second = dark();
+                Assert.True(first > 10, "the text is drawn: " + first);
+                Assert.Equal(first, second);
+                form.Close();
             }
         }
 
