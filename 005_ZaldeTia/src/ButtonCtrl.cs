@@ -38,7 +38,7 @@ namespace ZaldeTia
         private ButtonColors _buttonNormal = Tools.GenerateButtonColors1(Tools.FromHex("#C1D5F1"));    // cool blue
         private ButtonColors _buttonDisabled = Tools.GenerateButtonColors1(Tools.FromHex("#E0E4E8"));
         private ButtonColors _buttonSelected = Tools.GenerateButtonColors2(Tools.FromHex("#FFD646"));
-        private ButtonColors _buttonPressed = Tools.GenerateButtonColors2(Tools.FromHex("#FFD646"));
+        private ButtonColors _buttonPressed = Tools.GenerateButtonColors2(Tools.FromHex("#F88F2C"));
         private ButtonColors _buttonCheckedSelected = Tools.GenerateButtonColors2(Tools.FromHex("#F9AA45"));
         private ButtonColors _buttonChecked = Tools.GenerateButtonColors2(Tools.FromHex("#F96601"));
         private System.ComponentModel.IContainer components = null;

@@ -485,12 +485,12 @@ namespace ZaldeTia
 
             private void row_RowItemRemoved(object o, RowItem rowitem)
             {
-                this.OnRowItemAdded(rowitem);
+                this.OnRowItemRemoved(rowitem);
             }
 
             private void row_RowItemAdded(object o, RowItem rowitem)
             {
-                this.OnRowItemRemoved(rowitem);
+                this.OnRowItemAdded(rowitem);
             }
 
             private void row_RowTextChanged(object o, RowItem rowItem)
@@ -1687,6 +1687,7 @@ namespace ZaldeTia
                     currentWidth = textWidth;
                 }
             }
+            g.Dispose();
             this._cols[colIndex].Width = currentWidth;
         }
 
@@ -1708,6 +1709,7 @@ namespace ZaldeTia
                         DisplayRectangle.Bottom - 1);
                     GraphicsPath path = Tools.RoundRectangle(inner, 3, Corners.All);
                     e.Graphics.FillPath(b, path);
+                    path.Dispose();
                 }
 
                 // A negative offset can come from the 20 px scroll steps, and is clamped here
@@ -1829,6 +1831,7 @@ namespace ZaldeTia
 
                                     e.Graphics.DrawImageUnscaledAndClipped(bmp, r2);
                                     bmp.Dispose();
+                                    gg.Dispose();
                                 }
                                 else if (this._cols[j].Type == Column.ColumnType.CheckBox)
                                 {
@@ -2026,6 +2029,7 @@ namespace ZaldeTia
                         Rectangle r2 = Rectangle.FromLTRB(r.Left, r.Top, cellRight2, r.Bottom);
                         e.Graphics.DrawImageUnscaledAndClipped(bmp, r2);
                         bmp.Dispose();
+                        gg.Dispose();
 
                         currWidth = currWidth + colWidth;
 

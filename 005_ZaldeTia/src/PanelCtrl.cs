@@ -743,7 +743,7 @@ namespace ZaldeTia
             {
                 _panelRecContents = System.Drawing.Rectangle.FromLTRB(1 + shadow, topMargin + 1 + shadow, this.Width - 1, this.Height - 1);
                 _panelRecDarkBorder = System.Drawing.Rectangle.FromLTRB(shadow, topMargin + shadow, this.Width - 1, this.Height - 1);
-                _panelRecLightBorder = System.Drawing.Rectangle.FromLTRB(1 + _dropShadow, topMargin + 1 + shadow, this.Width, this.Height);
+                _panelRecLightBorder = System.Drawing.Rectangle.FromLTRB(1 + shadow, topMargin + 1 + shadow, this.Width, this.Height);
             }
             else if (PanelDropShadowCorner == ShadowCorner.BottomLeft)
             {
@@ -765,7 +765,7 @@ namespace ZaldeTia
                         groupTitleVertJog = groupTitleVertJog + 2;
                 }
                 int gTWidth = GroupTitleWidth + GroupTitleIndent;
-                if (GroupTitleAutoSize) gTWidth = autoSize(this.CreateGraphics());
+                if (GroupTitleAutoSize) using (Graphics g = this.CreateGraphics()) gTWidth = autoSize(g);
                 // Cached so the hit test in isMouseOnTitle uses the same right edge as the drawn
                 // tab, including an auto-sized one.
                 _currentGroupTitleWidth = gTWidth;

@@ -136,6 +136,7 @@ namespace ZaldeTia
 				b.Dispose();
 				gg.Dispose();
 			}
+			format.Dispose();
 		}
 
 		public static void DrawString(Graphics g, Rectangle tClip, String text, Color color, Font font, ContentAlignment align)
@@ -197,6 +198,7 @@ namespace ZaldeTia
 			{
 				g.DrawString(text, font, br, tClip, format);
 			}
+			format.Dispose();
 		}
 
 		/// <summary>
@@ -264,6 +266,8 @@ namespace ZaldeTia
 						g.SetClip(setClip.GetBounds(g));
 						g.FillPath(pgBrush, gradPath);
 						g.Clip = save;
+						setClip.Dispose();
+						save.Dispose();
 					}
 				}
 				/*****************************************************
@@ -381,8 +385,10 @@ namespace ZaldeTia
 			if (rec.Height == 0 || rec.Width == 0)
 				return;
 
-			GraphicsPath path = Tools.RoundRectangle(rec, radius, Corners.All);
-			drawRec(graphics, path, color, fill);
+			using (GraphicsPath path = Tools.RoundRectangle(rec, radius, Corners.All))
+			{
+				drawRec(graphics, path, color, fill);
+			}
 		}
 
 		public static void DrawPanel(Graphics graphics, GraphicsPath path, Color color, bool fill)
@@ -395,8 +401,10 @@ namespace ZaldeTia
 			if (rec.Height == 0 || rec.Width == 0)
 				return;
 
-			GraphicsPath path = Tools.RoundRectangleDropShadow(rec, radius, Corners.All, depth, corner, diffuse);
-			drawRec(graphics, path, color, true);
+			using (GraphicsPath path = Tools.RoundRectangleDropShadow(rec, radius, Corners.All, depth, corner, diffuse))
+			{
+				drawRec(graphics, path, color, true);
+			}
 		}
 
 		public static void DrawPanelDropShadow(Graphics graphics, GraphicsPath path, Color color, Corners corner, int depth)
@@ -510,6 +518,7 @@ namespace ZaldeTia
 
 			// Dispose of the graphics object
 			graphics.Dispose();
+			imageAttributes1.Dispose();
 
 			// Return the new image bitmap
 			return disabledImage;
