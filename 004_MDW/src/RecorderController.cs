@@ -790,7 +790,8 @@ namespace MDW
 
             int localActionState = localAction.getState(), jobState = sender.getState(), liveState = -1;
 
-            if (!_liveProhibited)
+            // Cancel and suspend drop the live action; the event is then ignored below.
+            if (!_liveProhibited && _liveUploadAction != null)
             {
                 liveState = _liveUploadAction.getState();
             }

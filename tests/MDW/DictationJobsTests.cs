@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using AxEvnoRexEditCtrl2Lib;
 using EVNOREXCAPTURECTRLLib;
 using EvnoRex.Cds;
@@ -104,6 +106,37 @@ namespace Tests
                 }
                 finally
                 {
+                    forget(s, "V1002", "Suspended");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Cancelling the wait for a live draft at once: the job still ends (draft and state
+        /// change come later) and its end is ignored without an error.
+        /// </summary>
+        [Fact]
+        public void CancellingTheWaitForALiveDraftIgnoresTheJobsLaterEnd()
+        {
+            using (MdwSession s = new MdwSession())
+            {
+                RecorderView view = open(s, 1);
+                DictateEditorView editor = s.Get<DictateEditorView>("_editorView");
+                List<Exception> errors = new List<Exception>();
+                ThreadExceptionEventHandler caught = (o, e) => errors.Add(e.Exception);
+                Application.ThreadException += caught;
+                try
+                {
+                    Assert.True(MdwSession.Pump(() => length() > 500));
+                    click(view, "record");
+                    s.Action(editor, "Submit", null);
+                    s.Action(editor, "CancelWait", null);
+                    wait(1.5);
+                    Assert.Empty(errors);
+                }
+                finally
+                {
+                    Application.ThreadException -= caught;
                     forget(s, "V1002", "Suspended");
                 }
             }
