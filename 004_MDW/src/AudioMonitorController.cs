@@ -106,6 +106,11 @@ namespace MDW
             {
                 components.Dispose();
             }
+            // Stops the ticks, so no update is raised after disposal.
+            if (disposing)
+            {
+                _timer1.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -9,7 +9,8 @@ namespace Tests
 {
     /// <summary>
     /// MDW's RecorderController over the capture library stand-in: a dictation is started for a
-    /// work item, recorded, and then submitted (live or batch), cancelled or suspended.
+    /// work item, recorded, and then submitted (live or batch), cancelled or suspended; the level
+    /// monitor reads the recorder's audio source.
     /// </summary>
     [Collection("SkeletonWorkflow")]
     public class RecorderControllerTests : IDisposable
@@ -113,6 +114,24 @@ namespace Tests
             Assert.True(cancelled);
             Assert.Equal(RecorderStates.UnPrepared, _rc.RecorderState);
             Assert.Empty(RecorderController._jobStorageManager.listJobsByExternal("V300"));
+        }
+
+        [Fact]
+        public void ADisposedLevelMonitorReportsNoMore()
+        {
+            int updates = 0;
+            AudioMonitorController monitor = new AudioMonitorController();
+            monitor.Source = _rc.AudioSource;
+            monitor.RecorderInfoUpdate += (o, u) => Interlocked.Increment(ref updates);
+            monitor.MonitorRecording(true);
+            Thread.Sleep(300);
+            Assert.True(updates > 0);
+
+            monitor.Dispose();
+            Thread.Sleep(100);
+            int disposed = updates;
+            Thread.Sleep(300);
+            Assert.Equal(disposed, updates);
         }
 
         [Fact]
