@@ -135,25 +135,26 @@ namespace MDW {
                     break;
             }
             // The default button counts visible buttons from the left, and each count maps to a
-            // different physical button.
+            // different physical button. It becomes the active control, which takes the focus
+            // when the dialog is shown.
             switch (defaultButton)
             {
                 case MessageBoxDefaultButton.Button1:
                     if (btnCount == 1)
-                        this.btn3.Focus();
+                        this.ActiveControl = this.btn3;
                     else if (btnCount == 2)
-                        this.btn2.Focus();
+                        this.ActiveControl = this.btn2;
                     else
-                        this.btn1.Focus();
+                        this.ActiveControl = this.btn1;
                     break;
                 case MessageBoxDefaultButton.Button2:
                     if (btnCount == 1 || btnCount == 2)
-                        this.btn3.Focus();
+                        this.ActiveControl = this.btn3;
                     else
-                        this.btn2.Focus();
+                        this.ActiveControl = this.btn2;
                     break;
                 case MessageBoxDefaultButton.Button3:
-                    this.btn3.Focus();
+                    this.ActiveControl = this.btn3;
                     break;
             }
 

@@ -123,6 +123,38 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A question whose default is its second button (No of Yes/No, as the login's dialog
+        /// test asks) shows with that button focused, so Enter answers No.
+        /// </summary>
+        [Fact]
+        public void AMessageShowsWithItsDefaultButtonFocused()
+        {
+            using (MdwSession s = new MdwSession())
+            {
+                string focused = null;
+                EventHandler look = delegate
+                {
+                    CustomDialog dialog = MdwSession.Find<CustomDialog>();
+                    if (dialog != null && dialog.Visible)
+                    {
+                        focused = ((ButtonCtrl)dialog.ActiveControl).TextLabel;
+                        dialog.DialogResult = DialogResult.No;
+                    }
+                };
+                Application.Idle += look;
+                try
+                {
+                    Workflow.Instance.OnDisplayError(string.Empty, "This is my question.", "Question Example", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+                }
+                finally
+                {
+                    Application.Idle -= look;
+                }
+                Assert.Equal("No", focused);
+            }
+        }
+
         [Fact]
         public void OpeningItemsShowsTheFirstInTheMiniWindowAndExpandsToTheEditor()
         {
