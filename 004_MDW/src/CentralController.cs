@@ -1275,7 +1275,7 @@ namespace MDW
 
                     // The released job leaves the list and every signed index above it shifts down
                     // by one to keep pointing at the same job. The index stays put, so the next
-                    // job slides into the current slot.
+                    // job slides into the current slot; after the last job it steps back one.
                     lock (_sync)
                     {
                         _worklistItems.RemoveAt(_worklistItemIndex);
@@ -1285,6 +1285,10 @@ namespace MDW
                             {
                                 _worklistItemsSigned[i] -= 1;
                             }
+                        }
+                        if (_worklistItemIndex == _worklistItems.Count)
+                        {
+                            _worklistItemIndex--;
                         }
                     }
                     selectCurrentReport();
@@ -1604,13 +1608,17 @@ namespace MDW
                                         decreaseFfrwInvoker = delegate
                                         {
                                             LOG.Info("Decrease FFRW via FKey");
-                                            _ffrwSpeed = _ffrwSpeed - 1;
+                                            // Like the device speed below, _ffrwSpeed is only
+                                            // lowered while it is at least 2, so it stays forward.
+                                            if (_ffrwSpeed >= 2)
+                                            {
+                                                _ffrwSpeed = _ffrwSpeed - 1;
+                                            }
                                             if (_recorderController.SpeechMikeController != null)
                                             {
                                                 Single ff = _recorderController.SpeechMikeController.getFastForwardSpeed();
                                                 // The device speed is only lowered while it is at
-                                                // least 2 forward or at most -2 rewind, though
-                                                // _ffrwSpeed itself is decremented each time.
+                                                // least 2 forward or at most -2 rewind.
                                                 if (ff >= 2)
                                                 {
                                                     _recorderController.SpeechMikeController.setFastForwardSpeed(_ffrwSpeed);
