@@ -378,6 +378,7 @@ namespace MDW
                     CentralController.LOG.Warn("Could not open recording device. Going to try to change the default and try again", exc);
                     AutoConfigSound.AutoConfigSound.ModifyDefaults();
                     _captureRecorder.startRecording((int)EVNOREXCAPTURECTRLLib.RecorderMode.DICTATING_TARGETED);
+                    lock (_sync) { _currentlyRecording = true; }
                 }
                 else
                 {
@@ -637,6 +638,7 @@ namespace MDW
             int tries = 0;
             FileInfo info = new FileInfo(location);
             object wavStream = null;
+            Exception lastError = null;
             if (info.Exists)
             {
                 while (tries < 50)
@@ -646,8 +648,9 @@ namespace MDW
                         wavStream = _captureFactory.getWavStreamForEncryptedAudio(
                             location, "AUDIO_ENCRYPTION_KEY_PLACEHOLDER", _encryptionIV);
                     }
-                    catch (Exception)
+                    catch (Exception e)
                     {
+                        lastError = e;
                         tries++;
                         System.Threading.Thread.Sleep(100);
                         continue;
@@ -658,7 +661,7 @@ namespace MDW
 
             if (wavStream == null)
             {
-                CentralController.LOG.Error("Failed to open the decrypted the audio");
+                CentralController.LOG.Error("Failed to open the decrypted the audio", lastError);
                 return;
             }
             CentralController.LOG.InfoFormat("Audio decrypted successfully from {0}", location);
