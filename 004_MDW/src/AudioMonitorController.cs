@@ -81,8 +81,8 @@ namespace MDW
             recorderUpdate.CurrentPosition = -1;
             recorderUpdate.MaxPosition = -1;
 
-            // If the source throws, the update is still sent with the AudioLevel and Clipping
-            // values it was created with, and the timer keeps polling.
+            // If the source throws, the update is still sent with the silent level and no
+            // clipping, and the timer keeps polling.
             try
             {
                 recorderUpdate.AudioLevel = _source.getInputLevel();
@@ -91,6 +91,7 @@ namespace MDW
             catch (Exception retEx)
             {
                 CentralController.LOG.Error("Failed to get clip/input levels", retEx);
+                recorderUpdate.AudioLevel = -60.0f;
             }
 
             // Elapsed runs on a thread-pool thread, so a tick already queued can arrive after

@@ -206,6 +206,7 @@ namespace MDW {
             // so it has now taken the final form width, and the wrap is measured at that width.
             fit = g.MeasureString(this.lblMessage.Text, this.lblMessage.Font,
                 new SizeF(this.lblMessage.Width, 100000), System.Drawing.StringFormat.GenericTypographic);
+            g.Dispose();
             int lines = (int)(fit.Height / 12.450193f);
             int add = (int)((lines - 1) * 12.450193f);
 
