@@ -181,12 +181,11 @@ namespace MDW
                         /// Load remote preferences into local preferences (if they have one).
                         for (int k = 0; k < _prefs.Count; k++)
                         {
-                            // Entries saved under the misspelled name are renamed before matching,
-                            // so they replace the local "Toggle voice editing" entry instead of
-                            // being added next to it.
-                            if (pr.name == "Toggle voice editting")
+                            // A function button saved with the misspelled function text gets the
+                            // current text, so its function still matches an entry of the list.
+                            if ("Toggle voice editting".Equals(pr.value))
                             {
-                                pr.name = "Toggle voice editing";
+                                pr.value = "Toggle voice editing";
                             }
                             if (_prefs[k].name == pr.name)
                             {
@@ -595,9 +594,14 @@ namespace MDW
             // construction and loading stay silent.
             if (aStream != null && this.Visible)
             {
-                System.Media.SoundPlayer player = new SoundPlayer(aStream);
+                // Load reads the sound in, so the stream and the player are let go at once;
                 // SoundPlayer.Play plays asynchronously and does not block the UI thread.
-                player.Play();
+                using (aStream)
+                using (System.Media.SoundPlayer player = new SoundPlayer(aStream))
+                {
+                    player.Load();
+                    player.Play();
+                }
             }
         }
 
