@@ -14,6 +14,9 @@ namespace MDW
         private AsyncRecognizer _asyncRecognizer;
         private AmeSpeechControl _ameSpeechControl;
         private IContainer components;
+        // The commands executed within two seconds of the first, for the status.
+        private DateTime _lastCommandTime = DateTime.Now;
+        private string _commands = "";
 
         public AudioEventSource AudioSource
         {
@@ -137,28 +140,24 @@ namespace MDW
 
         private void ameSpeechControl_commandExecuted(AmeSpeechControl ctrl, AsyncResult result)
         {
-            // Both the time and the command text are local variables, so the 2 second check always
-            // sees a near-zero gap and the status holds only the current command.
-            DateTime lastCommandTime = DateTime.Now;
-            string commands = "";
             try
             {
                 // Only the first alternative is reported. An empty or unexpected result throws,
                 // and the catch below turns that into a status message.
                 AsyncResultAlternative ara = (AsyncResultAlternative)((object[])result.getResultAlternatives())[0];
 
-                TimeSpan ts = DateTime.Now - lastCommandTime;
+                TimeSpan ts = DateTime.Now - _lastCommandTime;
                 if (ts.TotalSeconds > 2)
                 {
-                    commands = string.Empty;
-                    lastCommandTime = DateTime.Now;
+                    _commands = string.Empty;
+                    _lastCommandTime = DateTime.Now;
                 }
 
                 string t = "'" + ara.getText() + "' conf=" + ara.getConfidence() +
                         " state=" + _asyncRecognizer.getRecognizerState();
-                commands = t + ", " + commands;
+                _commands = t + ", " + _commands;
 
-                OnStatusChanged("CommandExecuted, " + commands);
+                OnStatusChanged("CommandExecuted, " + _commands);
             }
             catch (Exception e)
             {
