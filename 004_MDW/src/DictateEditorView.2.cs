@@ -507,7 +507,7 @@ namespace MDW
         /// </summary>
         private string getReportComments(Report report)
         {
-            if (report.Comments == null || report.Comments.Length == 0)
+            if (report == null || report.Comments == null || report.Comments.Length == 0)
                 return "";
             else
             {
@@ -556,9 +556,9 @@ namespace MDW
             if (disabled != null)
             {
                 // moveLeft grows by 50 for each hidden action button (Save, Suspend, Delete).
-                // Buttons to the right of a hidden one shift within the Actions panel. Release,
-                // the panel width and Navigation shift by the full total, for example 150 when all
-                // three are hidden.
+                // Buttons to the right of a hidden one shift by 50 for it within the Actions
+                // panel. Release, the panel width and Navigation shift by the full total, for
+                // example 150 when all three are hidden.
                 int moveLeft = 0, moveIt;
 
                 if (disabled.Contains(Features.Save))
@@ -574,7 +574,7 @@ namespace MDW
                     moveLeft += 50;
                     btnSuspend.Visible = false;
                     btnSuspend.Enabled = false;
-                    btnDelete.Left -= moveLeft;
+                    btnDelete.Left -= 50;
                 }
                 if (disabled.Contains(Features.Delete))
                 {
@@ -686,7 +686,7 @@ namespace MDW
                     pnlRibbonMaster.Controls.Add(panels[i]);
                 }
                 //Make Adjustment to WindowsPanel
-                pnlWindow.Left = panels[panels.Count - 1].Right + 2;
+                pnlWindow.Left = left;
             }
         }
 

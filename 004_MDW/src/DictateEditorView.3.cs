@@ -42,21 +42,21 @@ namespace MDW
             // A button whose feature is listed in DisabledFeatures is never touched here. It keeps
             // whatever Enabled state it already had, so unlocking cannot switch a disabled feature
             // back on.
-            if (!CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.SubSections)) {
+            if (CdsLib.Workflow.Instance.Visuals.DisabledFeatures == null || !CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.SubSections)) {
                 btnSubSection.Enabled = !locked;
             }
-            if (!CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.Lists)) {
+            if (CdsLib.Workflow.Instance.Visuals.DisabledFeatures == null || !CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.Lists)) {
                 btnList.Enabled = !locked;
             }
 
-            if (!CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.Clipboard))
+            if (CdsLib.Workflow.Instance.Visuals.DisabledFeatures == null || !CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.Clipboard))
             {
                 btnCut.Enabled = !locked;
                 btnPaste.Enabled = !locked;
                 btnCopy.Enabled = !locked;
             }
 
-            if (!CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.BoldItalicUnderline))
+            if (CdsLib.Workflow.Instance.Visuals.DisabledFeatures == null || !CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.BoldItalicUnderline))
             {
                 btnItalic.Enabled = !locked;
                 btnBold.Enabled = !locked;
@@ -355,7 +355,7 @@ namespace MDW
             btnSendToMT.Enabled = buttons.SendToEnabled;
             
             // Suspend is left as it is while that feature is disabled.
-            if (!CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.Suspend))
+            if (CdsLib.Workflow.Instance.Visuals.DisabledFeatures == null || !CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.Suspend))
             {
                 btnSuspend.Enabled = buttons.SuspendEnabled;
             }
@@ -406,7 +406,7 @@ namespace MDW
             lockDown(!canModify);
 
             string authorName = "";
-            if (worklistItem.Report.Author != null)
+            if (worklistItem.Report != null && worklistItem.Report.Author != null)
             {
                 authorName = worklistItem.Report.Author.LastName + ", " + worklistItem.Report.Author.FirstName + " " + worklistItem.Report.Author.MiddleName;
             }
@@ -425,7 +425,7 @@ namespace MDW
             }
 
             CentralController.LOG.Debug("editorView (set attending)");
-            SetAttending(worklistItem.Report.Responsible);
+            SetAttending(worklistItem.Report == null ? null : worklistItem.Report.Responsible);
 
             // The minimal view needs live mode to be on and the item must not be resumable.
             btnMinimal.Enabled = liveEnabled && (!CentralController.ActionsContain(worklistItem.Actions, WorkItemAction.ProhibitMiniDictateWindow));
@@ -938,7 +938,7 @@ namespace MDW
                 return;
             }
 
-            if (!CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.Suspend))
+            if (CdsLib.Workflow.Instance.Visuals.DisabledFeatures == null || !CdsLib.Workflow.Instance.Visuals.DisabledFeatures.Contains(CdsLib.Features.Suspend))
             {
                 btnSuspend.Enabled = enabled;
             }

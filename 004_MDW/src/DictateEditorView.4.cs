@@ -53,25 +53,25 @@ namespace MDW
                 case Keys.Control | Keys.L:
                     // A disabled feature still swallows the shortcut, so the key does nothing
                     // rather than reaching the editor.
-                    if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.Lists))
+                    if (Workflow.Instance.Visuals.DisabledFeatures == null || !Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.Lists))
                         _editCtrl.ToggleList();
                     return true;
 
                 // Ctrl+B: Toggle bold on current selection
                 case Keys.Control | Keys.B:
-                    if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.BoldItalicUnderline))
+                    if (Workflow.Instance.Visuals.DisabledFeatures == null || !Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.BoldItalicUnderline))
                         _editCtrl.ToggleBold();
                     return true;
 
                 // Ctrl+I: Toggle italic on current selection
                 case Keys.Control | Keys.I:
-                    if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.BoldItalicUnderline))
+                    if (Workflow.Instance.Visuals.DisabledFeatures == null || !Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.BoldItalicUnderline))
                         _editCtrl.ToggleItalic();
                     return true;
 
                 // Ctrl+U: Toggle underline on current selection
                 case Keys.Control | Keys.U:
-                    if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.BoldItalicUnderline))
+                    if (Workflow.Instance.Visuals.DisabledFeatures == null || !Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.BoldItalicUnderline))
                         _editCtrl.ToggleUnderline();
                     return true;
 
@@ -82,7 +82,7 @@ namespace MDW
 
                 // Ctrl+Shift+N: Toggle current paragraph or field as CDA subsection
                 case Keys.Control | Keys.Shift | Keys.N:
-                    if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.SubSections))
+                    if (Workflow.Instance.Visuals.DisabledFeatures == null || !Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.SubSections))
                         _editCtrl.ToggleCdaSubSection();
                     return true;
 
@@ -295,8 +295,8 @@ namespace MDW
             // idle, speed resets to 1 and the count restarts.
             if (pos == recorderView1.CurrentPosition)
             {
-                // The count is not cleared when the position moves, so the 5 ticks can come from
-                // separate idle stretches.
+                // The count is cleared when the position moves, so the 5 ticks are one idle
+                // stretch.
                 if (++_playbackPosIdleCount == 5)
                 {
                     recorderView1.SetButtonsStyle(false, false);  // indicate idle
@@ -305,7 +305,10 @@ namespace MDW
                 }
             }
             else
+            {
+                _playbackPosIdleCount = 0;
                 recorderView1.SetButtonsStyle(true, false);       // indicate active
+            }
 
             // This runs on every visible tick, active or idle, so the recorder display keeps
             // following the audio position.

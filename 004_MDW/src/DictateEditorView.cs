@@ -202,7 +202,7 @@ namespace MDW
         return;
       }
       btnSubmit.Enabled = true;
-      if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.Suspend))
+      if (Workflow.Instance.Visuals.DisabledFeatures == null || !Workflow.Instance.Visuals.DisabledFeatures.Contains(Features.Suspend))
       {
         btnSuspend.Enabled = true;
       }

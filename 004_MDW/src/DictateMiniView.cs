@@ -205,18 +205,18 @@ namespace MDW
 
 		public void EnableSubmitAudioBtn(bool enabled)
 		{
-			// Does nothing when the enabled state is unchanged.
-			if (btnSubmit.Enabled == enabled)
-				return;
 			if (isNotMainThread())
 			{
 				BeginInvoke(new MethodInvoker(() => { EnableSubmitAudioBtn(enabled); }));
 				return;
 			}
+			// Does nothing when the enabled state is unchanged.
+			if (btnSubmit.Enabled == enabled)
+				return;
 			btnSubmit.Enabled = enabled;
 			// Suspend follows Submit's enabled state only while the Suspend feature is not
 			// disabled. This keeps a hidden Suspend button disabled.
-			if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(EvnoRex.Cds.Features.Suspend))
+			if (Workflow.Instance.Visuals.DisabledFeatures == null || !Workflow.Instance.Visuals.DisabledFeatures.Contains(EvnoRex.Cds.Features.Suspend))
 			{
 				btnSuspend.Enabled = enabled;
 			}
@@ -279,7 +279,7 @@ namespace MDW
 				return;
 			}
 
-			if (worklistItem.Report.AssociatedWorkItems != null)
+			if (worklistItem.Report != null && worklistItem.Report.AssociatedWorkItems != null)
 				CentralController.LOG.Debug("AssociatedMini In" + worklistItem.Report.AssociatedWorkItems.Count);
 
 			this.Text = Workflow.Instance.Visuals.MiniWindowTitle;
@@ -425,7 +425,7 @@ namespace MDW
 		{
 			lstExams.Items.Clear();
 			int count = 0;
-			if (worklistItem.Report.AssociatedWorkItems != null)
+			if (worklistItem.Report != null && worklistItem.Report.AssociatedWorkItems != null)
 			{
 				foreach (var assoc in worklistItem.Report.AssociatedWorkItems)
 				{
@@ -461,7 +461,7 @@ namespace MDW
 				this.MinimumSize = new System.Drawing.Size(562, 142);
 				this.MaximumSize = new System.Drawing.Size(562, 142);
 			}
-			if (worklistItem.Report.AssociatedWorkItems != null)
+			if (worklistItem.Report != null && worklistItem.Report.AssociatedWorkItems != null)
 				CentralController.LOG.Debug("AssociatedMini Out" + worklistItem.Report.AssociatedWorkItems.Count);
 		}
 
@@ -536,7 +536,7 @@ namespace MDW
 			btnSubmit.Enabled = true;
 			// Same rule as in EnableSubmitAudioBtn: a disabled Suspend feature keeps its button
 			// off.
-			if (!Workflow.Instance.Visuals.DisabledFeatures.Contains(EvnoRex.Cds.Features.Suspend))
+			if (Workflow.Instance.Visuals.DisabledFeatures == null || !Workflow.Instance.Visuals.DisabledFeatures.Contains(EvnoRex.Cds.Features.Suspend))
 			{
 				btnSuspend.Enabled = true;
 			}

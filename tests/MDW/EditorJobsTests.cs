@@ -350,6 +350,74 @@ namespace Tests
         }
 
         /// <summary>
+        /// What a workflow may leave out or hide: Save and Suspend hidden, an empty list of extra
+        /// panels, no list of disabled features, an item without a report.
+        /// </summary>
+        [Fact]
+        public void TheWindowsTakeWhatAWorkflowMayLeaveOutOrHide()
+        {
+            FieldInfo field = typeof(Workflow).GetField("_visuals", BindingFlags.Instance | BindingFlags.NonPublic);
+            Visuals original = Workflow.Instance.Visuals;
+            PluginVisuals visuals = new PluginVisuals(original) { Disabled = new List<Features> { Features.Save, Features.Suspend } };
+            field.SetValue(Workflow.Instance, visuals);
+            try
+            {
+                using (MdwSession s = new MdwSession())
+                {
+                    DictateEditorView editor = s.Get<DictateEditorView>("_editorView");
+                    DictateMiniView mini = s.Get<DictateMiniView>("_miniView");
+                    Assert.Equal(46, MdwSession.Control<ButtonCtrl>(editor, "btnRelease").Left - MdwSession.Control<ButtonCtrl>(editor, "btnDelete").Left);
+
+                    WorkItem bare = new WorkItem { Description = "No report", Actions = new[] { WorkItemAction.UpdateReport } };
+                    editor.SetDictation(bare, true);
+                    mini.SetDictation(bare);
+                    Assert.Equal("No report", MdwSession.Control<LabelCtrl>(editor, "lblExam").TextLabel);
+                    Assert.Equal("No report", MdwSession.Control<Label>(mini, "lblExam").Text);
+
+                    visuals.Disabled = null;
+                    mini.EnableSubmitAudioBtn(true);
+                    Assert.True(MdwSession.Control<ButtonCtrl>(mini, "btnSuspend").Enabled);
+                    open(s);
+                    s.Get<RecorderController>("_recorderController").CancelDictation();
+                }
+            }
+            finally
+            {
+                field.SetValue(Workflow.Instance, original);
+            }
+        }
+
+        /// <summary>
+        /// Playback shows idle and drops to normal speed only after five ticks in a row without
+        /// movement; single still ticks between moves do not add up.
+        /// </summary>
+        [Fact]
+        public void PlaybackGoesIdleOnlyAfterItStaysStill()
+        {
+            using (MdwSession s = new MdwSession())
+            {
+                DictateEditorView editor = s.Get<DictateEditorView>("_editorView");
+                AxEvnoRexEditCtrl2Lib.AxCdsEditorCtrl ctrl = editCtrl(editor);
+                System.Timers.Timer timer = (System.Timers.Timer)typeof(DictateEditorView).GetField("_playbackTimer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
+                editor.SetVisible(true);
+                editor.SetAudio(typeof(CentralController).Assembly.GetType("MDW.Properties.Resources").GetProperty("beep6", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null, null));
+                Assert.True(MdwSession.Pump(() => timer.Enabled));
+                timer.Stop();
+
+                ctrl.PlaybackSpeed = 2.5f;
+                for (int pos = 1; pos <= 6; pos++)
+                {
+                    ctrl.SetPlaybackPos(pos);
+                    call(editor, "playbackTimer_Elapsed", null, null);
+                    call(editor, "playbackTimer_Elapsed", null, null);
+                }
+                Assert.Equal(2.5f, ctrl.PlaybackSpeed);
+                for (int i = 0; i < 4; i++) { call(editor, "playbackTimer_Elapsed", null, null); }
+                Assert.Equal(1f, ctrl.PlaybackSpeed);
+            }
+        }
+
+        /// <summary>
         /// Opens the first item of the first worklist as the worklist window raises it, once the
         /// author's preferences apply; returns when the editor shows it with its templates and
         /// macros, and its recording has started.
@@ -453,6 +521,25 @@ namespace Tests
         private static void call(object target, string method, params object[] args)
         {
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        /// <summary>The workflow's Visuals with the disabled features and extra editor panels set here.</summary>
+        private sealed class PluginVisuals : Visuals
+        {
+            private readonly Visuals _inner;
+            public List<Features> Disabled;
+            public PluginVisuals(Visuals inner) { _inner = inner; }
+            public System.Drawing.Image SplashScreenImage { get { return _inner.SplashScreenImage; } }
+            public string WorklistWindowTitle { get { return _inner.WorklistWindowTitle; } set { } }
+            public string EditorWindowTitle { get { return _inner.EditorWindowTitle; } set { } }
+            public string MiniWindowTitle { get { return _inner.MiniWindowTitle; } set { } }
+            public string SplashWindowTitle { get { return _inner.SplashWindowTitle; } }
+            public List<Features> DisabledFeatures { get { return Disabled; } }
+            public List<RibbonPanel> EditorRibbonPanels { get { return new List<RibbonPanel>(); } }
+            public List<RibbonPanel> WorklistRibbonPanels { get { return null; } }
+            public event WorklistTitleUpdateEvent WorklistTitleUpdateEvent;
+            public event EditorTitleUpdateEvent EditorTitleUpdateEvent;
+            public event MiniTitleUpdateEvent MiniTitleUpdateEvent;
         }
 
         /// <summary>Acts on the next shown window of the type (polled by a timer, also inside modal loops).</summary>
