@@ -56,6 +56,10 @@ namespace MDW {
             _macro = macro;
             if(_macro == null) {
                 _macro = new Macro();
+                _macro.Actions = new[] { MacroActions.All, MacroActions.ModifyContent, MacroActions.ModifyDescription, MacroActions.ModifyName, MacroActions.ModifySpeechPhrase };
+                if(canCreateGlobal) {
+                    _macro.Actions = _macro.Actions.Concat(new[] { MacroActions.ModifyGlobal }).ToArray();
+                }
             }
             disableFeatures();
 
@@ -199,6 +203,7 @@ namespace MDW {
             }
 
             txtName.Text = _macro.Name;
+            txtName_TextChanged(txtName, EventArgs.Empty);
             txtName.Enabled = macroActionsContains(MacroActions.ModifyName);
 
             txtSpeechPhrase.Text = _macro.SpeechPhrase;
