@@ -753,6 +753,11 @@ namespace MDW
         /// </summary>
         public void SetTemplates(CdsLib.TemplateIterator templateIter)
         {
+            if (isNotMainThread())
+            {
+                this.Invoke(new MethodInvoker(delegate { SetTemplates(templateIter); }));
+                return;
+            }
             lbDocumentModels.Rows.Clear();
 
             CdsLib.Template worklistTemplate = null;

@@ -53,6 +53,11 @@ namespace MDW
         /// </summary>
         public void SetTemplates(EvnoRex.Cds.TemplateIterator templateIter)
         {
+            if (isNotMainThread())
+            {
+                this.Invoke(new MethodInvoker(delegate { SetTemplates(templateIter); }));
+                return;
+            }
             lbDocumentModels.Rows.Clear();
             _allTemplates.Clear();
             _availableTemplates.Clear();
@@ -76,8 +81,8 @@ namespace MDW
         /// </summary>
         private void updateVisibleTemplates()
         {
-            // SetTemplates may run off the UI thread. The rebuild is then posted to the form's
-            // thread and this call returns before it runs.
+            // A call off the UI thread is posted to the form's thread and returns before the
+            // rebuild runs.
             if (this.InvokeRequired)
             {
                 MethodInvoker invoker = delegate
