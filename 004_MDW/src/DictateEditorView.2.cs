@@ -412,6 +412,7 @@ namespace MDW
                 CustomDialog cd = new CustomDialog(messageCode, message, caption, buttons, icon, defaultButton);
                 cd.ShowDialog(this);
                 this.DialogResult = cd.DialogResult;
+                cd.Dispose();
             }
             return this.DialogResult;
 

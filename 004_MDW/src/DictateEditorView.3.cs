@@ -517,7 +517,7 @@ namespace MDW
 
                     // Birth dates are shown as month/day/year, for example 03/07/1984.
                     lblDOB.TextLabel = worklistItem.Report.Patient.DateOfBirth.HasValue ?
-                            worklistItem.Report.Patient.DateOfBirth.Value.ToString("MM/dd/yyyy") : "";
+                            worklistItem.Report.Patient.DateOfBirth.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) : "";
 
                     
                     if (worklistItem.Report.Patient.Name != null)
@@ -898,19 +898,19 @@ namespace MDW
         }
 
         /// <summary>
-        /// Does nothing when the button is already in the requested state. Otherwise the change is
-        /// made on the UI thread.
+        /// The change is made on the UI thread, and does nothing there when the button is already
+        /// in the requested state.
         /// </summary>
         public void EnableSubmitAudioBtn(bool enabled)
         {
-            if (btnSubmit.Enabled == enabled)
-            {
-                return;
-            }
-            
             if (isNotMainThread())
             {
                 this.BeginInvoke(new MethodInvoker(delegate { EnableSubmitAudioBtn(enabled); }));
+                return;
+            }
+            
+            if (btnSubmit.Enabled == enabled)
+            {
                 return;
             }
             btnSubmit.Enabled = enabled;

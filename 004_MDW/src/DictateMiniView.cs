@@ -167,12 +167,10 @@ namespace MDW
 		}
 
 		/// <summary>
-		/// Returns early when STAT already has the requested state, before any marshalling.
+		/// Returns early when STAT already has the requested state, once on the UI thread.
 		/// </summary>
 		public void SetStat(bool enabled)
 		{
-			if (btnStat.Checked == enabled)
-				return;
 			if (isNotMainThread())
 			{
 				BeginInvoke(new MethodInvoker(() =>
@@ -181,6 +179,8 @@ namespace MDW
 				}));
 				return;
 			}
+			if (btnStat.Checked == enabled)
+				return;
 			btnStat.Checked = enabled;
 		}
 
@@ -261,6 +261,7 @@ namespace MDW
 			CustomDialog cd = new CustomDialog(messageCode, message, caption, buttons, icon, defaultButton);
 			cd.ShowDialog(this);
 			DialogResult = cd.DialogResult;
+			cd.Dispose();
 			return DialogResult;
 		}
 
@@ -334,6 +335,7 @@ namespace MDW
 				lblExam.Text = exam;
 				toolTip1.SetToolTip(lblExam, null);
 			}
+			g.Dispose();
 
 			if (worklistItem.Report != null)
 				btnStat.Checked = worklistItem.Report.IsStat;
