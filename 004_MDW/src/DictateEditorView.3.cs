@@ -670,6 +670,11 @@ namespace MDW
         /// </summary>
         public void SetMacros(CdsLib.MacroIterator macrosIter) 
         {
+            if (isNotMainThread())
+            {
+                this.Invoke(new MethodInvoker(delegate { SetMacros(macrosIter); }));
+                return;
+            }
             lbMacros.Rows.Clear();
 
             lock (_sync)
