@@ -692,6 +692,7 @@ namespace MDW
                 CustomDialog customDialog = new CustomDialog(messageCode, message, caption, buttons, icon, defaultButton);
                 customDialog.ShowDialog();
                 result = customDialog.DialogResult;
+                customDialog.Dispose();
             }
 
             stateRemove(CoreStates.WaitingForInput);
@@ -1782,7 +1783,7 @@ namespace MDW
                                             // feature is not disabled and the job has
                                             // UpdateReport, the same action the editor's suspend
                                             // button depends on.
-                                            if (!EvnoRex.Cds.Workflow.Instance.Visuals.DisabledFeatures.Contains(EvnoRex.Cds.Features.Suspend))
+                                            if (EvnoRex.Cds.Workflow.Instance.Visuals.DisabledFeatures == null || !EvnoRex.Cds.Workflow.Instance.Visuals.DisabledFeatures.Contains(EvnoRex.Cds.Features.Suspend))
                                             {
                                                 if (CurrentWorklistItemContainsAction(WorkItemAction.UpdateReport))
                                                 {

@@ -244,6 +244,7 @@ namespace MDW
                 CustomDialog _customDialog = new CustomDialog(messageCode, message, caption, buttons, icon, defaultButton);
                 _customDialog.ShowDialog(this);
                 result = _customDialog.DialogResult;
+                _customDialog.Dispose();
             }
             return result;
         }

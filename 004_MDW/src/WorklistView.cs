@@ -238,6 +238,7 @@ namespace MDW
 			}
 			CustomDialog cd = new CustomDialog(messageCode, message, caption, buttons, icon, defaultButton);
 			cd.ShowDialog(this);
+			cd.Dispose();
 			return cd.DialogResult;
 		}
 
